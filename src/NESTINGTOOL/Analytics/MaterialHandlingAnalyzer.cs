@@ -1,0 +1,3 @@
+using NESTINGTOOL.Core;
+
+namespace NESTINGTOOL.Analytics;

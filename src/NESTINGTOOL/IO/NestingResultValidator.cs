@@ -1,0 +1,4 @@
+using NESTINGTOOL.Core;
+using NESTINGTOOL.Models;
+
+namespace NESTINGTOOL.IO;

@@ -1,0 +1,6 @@
+using NESTINGTOOL.Analytics;
+using NESTINGTOOL.Core;
+using NESTINGTOOL.Licensing;
+using NESTINGTOOL.Models;
+
+namespace NESTINGTOOL.IO;

@@ -1,0 +1,5 @@
+using NESTINGTOOL.Analytics;
+using NESTINGTOOL.Core;
+using NESTINGTOOL.Models;
+
+namespace NESTINGTOOL.IO;

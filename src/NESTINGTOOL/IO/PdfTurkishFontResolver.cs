@@ -1,0 +1,3 @@
+using PdfSharp.Fonts;
+
+namespace NESTINGTOOL.IO;

@@ -1,0 +1,5 @@
+using ClosedXML.Excel;
+using NESTINGTOOL.IO;
+using NESTINGTOOL.Models;
+
+namespace NESTINGTOOL.IO;

@@ -1,0 +1,3 @@
+using NESTINGTOOL.IO;
+
+namespace NESTINGTOOL.Services;
