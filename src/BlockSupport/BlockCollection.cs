@@ -33,7 +33,7 @@ namespace BlockSupport
         /// <summary>
         /// Read-only access to all entries.
         /// </summary>
-        public IReadOnlyList<BlockEntry> Items => items;
+        public IReadOnlyList<BlockEntry> Items() => items;
 
         /// <summary>
         /// Returns the active entries.
@@ -44,25 +44,25 @@ namespace BlockSupport
         /// <summary>
         /// Returns the inactive entries.
         /// </summary>
-        public IEnumerable<BlockEntry> InactiveItems =>
+        public IEnumerable<BlockEntry> InactiveItems() =>
             items.Where(entry => !entry.IsActive);
 
         /// <summary>
         /// Returns the number of active entries.
         /// </summary>
-        public int ActiveCount =>
+        public int ActiveCount() =>
             items.Count(entry => entry.IsActive);
 
         /// <summary>
         /// Returns the number of inactive entries.
         /// </summary>
-        public int InactiveCount =>
+        public int InactiveCount() =>
             items.Count(entry => !entry.IsActive);
 
         /// <summary>
         /// Whether there is an active entry.
         /// </summary>
-        public bool HasActive =>
+        public bool HasActive() =>
             items.Any(entry => entry.IsActive);
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace BlockSupport
         /// <summary>
         /// Does not contain any active entry.
         /// </summary>
-        public bool HasNoActive => !HasActive;
+        public bool HasNoActive => !HasActive();
 
         /// <summary>
         /// Empty result (singleton) to avoid null references.
@@ -110,7 +110,7 @@ namespace BlockSupport
             var active = ActiveItems.ToList();
             // With no active entry the same fallback text is returned as for an empty detail
             // string, not an empty summary line.
-            if (active.Count == 0) return StringTable.CachedString123;
+            if (active.Count == 0) return StringTable.CachedString123();
 
             var builder = new StringBuilder();
             int shown = 0;
@@ -120,7 +120,7 @@ namespace BlockSupport
                 // remainder line.
                 if (shown >= maxItems) break;
                 var details = entry.BuildDetails();
-                builder.Append(StringTable.CachedString664).Append(entry.Id).Append(' ');
+                builder.Append(StringTable.GetString664()).Append(entry.Id).Append(' ');
                 // Details are only appended when non-empty, so entries without fields do not get a
                 // doubled space.
                 if (details.Length > 0) builder.Append(details).Append(' ');
@@ -130,7 +130,7 @@ namespace BlockSupport
             // Example: 8 active entries with maxItems 5 show five lines and a remainder of 3.
             int remaining = active.Count - shown;
             if (remaining > 0)
-                builder.Append($"{StringTable.CachedString340}{remaining}{StringTable.CachedString819}");
+                builder.Append($"{StringTable.CachedString340()}{remaining}{StringTable.GetString819()}");
 
             // Only trailing newlines are trimmed; when a remainder line is appended it ends the
             // text as written.

@@ -66,7 +66,7 @@ namespace BlockSupport
         /// <summary>
         /// Number of copies (default is 1)
         /// </summary>
-        public int Copies => copies;
+        public int Copies() => copies;
 
         /// <summary>
         /// No argument is checked; id and code may be null, and copies is stored even if zero or
@@ -107,7 +107,7 @@ namespace BlockSupport
                 this.Repeat,
                 this.Quantity,
                 this.Note,
-                this.Copies
+                this.Copies()
             );
         }
 
@@ -121,26 +121,26 @@ namespace BlockSupport
             // Puts the separator only between fields, never before the first one.
             void AppendField(string text)
             {
-                if (builder.Length > 0) builder.Append(StringTable.CachedString321);
+                if (builder.Length > 0) builder.Append(StringTable.CachedString321());
                 builder.Append(text);
             }
 
             // Null and empty text fields are both omitted; Repeat and Quantity appear whenever
             // they have a value, including zero.
             if (!string.IsNullOrEmpty(this.Process))
-                AppendField(StringTable.CachedString446 + this.Process);
+                AppendField(StringTable.GetString446() + this.Process);
             if (!string.IsNullOrEmpty(this.Material))
                 AppendField(this.Material);
             if (this.Repeat.HasValue)
-                AppendField(StringTable.CachedString821 + this.Repeat.Value.ToString(CultureInfo.InvariantCulture));
+                AppendField(StringTable.GetString821() + this.Repeat.Value.ToString(CultureInfo.InvariantCulture));
             if (this.Quantity.HasValue)
-                AppendField(StringTable.CachedString197 + this.Quantity.Value.ToString(CultureInfo.InvariantCulture));
+                AppendField(StringTable.CachedString197() + this.Quantity.Value.ToString(CultureInfo.InvariantCulture));
             if (!string.IsNullOrEmpty(this.Note))
                 AppendField(this.Note);
 
             // No fields gives the fallback text with no wrapping; otherwise the joined fields are
             // wrapped in opening and closing strings.
-            return builder.Length == 0 ? StringTable.CachedString123 : $"{StringTable.CachedString679}{builder?.ToString()}{StringTable.CachedString122}";
+            return builder.Length == 0 ? StringTable.CachedString123() : $"{StringTable.GetString679()}{builder?.ToString()}{StringTable.CachedString122()}";
         }
 
         /// <summary>
@@ -149,12 +149,12 @@ namespace BlockSupport
         public string Describe()
         {
             var details = this.BuildDetails();
-            string prefix = this.Kind == ToggleState.On ? StringTable.CachedString823 : StringTable.CachedString822;
+            string prefix = this.Kind == ToggleState.On ? StringTable.GetString823() : StringTable.GetString822();
             // When details are empty the separator before them is dropped, so the line has no
             // empty gap.
             return details.Length == 0
-                ? $"{prefix}{StringTable.CachedString218}{this.Id}{StringTable.CachedString824}{this.Code}"
-                : $"{prefix}{StringTable.CachedString218}{this.Id}{StringTable.CachedString218}{details}{StringTable.CachedString824}{this.Code}";
+                ? $"{prefix}{StringTable.CachedString218()}{this.Id}{StringTable.GetString824()}{this.Code}"
+                : $"{prefix}{StringTable.CachedString218()}{this.Id}{StringTable.CachedString218()}{details}{StringTable.GetString824()}{this.Code}";
         }
 
         /// <summary>

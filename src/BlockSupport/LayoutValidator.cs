@@ -23,9 +23,9 @@ internal static class LayoutValidator
         if (logicResult == null)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString668(),
+                StringTable.GetString668(),
                 ToggleState.On,
-                StringTable.CachedString683(),
+                StringTable.GetString683(),
                 null,
                 null,
                 null,
@@ -40,9 +40,9 @@ internal static class LayoutValidator
         if (specification == null)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString670(),
+                StringTable.GetString670(),
                 ToggleState.On,
-                StringTable.CachedString684(),
+                StringTable.GetString684(),
                 logicCode,
                 null,
                 null,
@@ -72,9 +72,9 @@ internal static class LayoutValidator
                 if (block == null)
                 {
                     errorBuilder.Add(new BlockEntry(
-                        StringTable.CachedString685(),
+                        StringTable.GetString685(),
                         ToggleState.On,
-                        $"{blockOffset + 1}{StringTable.CachedString686()}",
+                        $"{blockOffset + 1}{StringTable.GetString686()}",
                         logicCode,
                         null,
                         null,
@@ -87,15 +87,15 @@ internal static class LayoutValidator
                 // Falls back to a positional label when BlockID is empty, so findings still name
                 // the block.
                 string blockLocation = string.IsNullOrEmpty(block.BlockID)
-                    ? $"{StringTable.CachedString687()}{blockOffset + 1}"
+                    ? $"{StringTable.GetString687()}{blockOffset + 1}"
                     : block.BlockID!;
 
                 if (block.Layers == null)
                 {
                     errorBuilder.Add(new BlockEntry(
-                        StringTable.CachedString688(),
+                        StringTable.GetString688(),
                         ToggleState.On,
-                        StringTable.CachedString689(),
+                        StringTable.GetString689(),
                         logicCode,
                         blockLocation,
                         null,
@@ -110,9 +110,9 @@ internal static class LayoutValidator
                 if (block.Layers.Count == 0)
                 {
                     errorBuilder.Add(new BlockEntry(
-                        StringTable.CachedString690(),
+                        StringTable.GetString690(),
                         ToggleState.On,
-                        StringTable.CachedString691(),
+                        StringTable.GetString691(),
                         logicCode,
                         blockLocation,
                         null,
@@ -130,9 +130,9 @@ internal static class LayoutValidator
                     if (layer == null)
                     {
                         errorBuilder.Add(new BlockEntry(
-                            StringTable.CachedString692(),
+                            StringTable.GetString692(),
                             ToggleState.On,
-                            StringTable.CachedString693(),
+                            StringTable.GetString693(),
                             logicCode,
                             blockLocation,
                             layerIndex,
@@ -156,9 +156,9 @@ internal static class LayoutValidator
                     if (layer.Placements == null)
                     {
                         errorBuilder.Add(new BlockEntry(
-                            StringTable.CachedString694(),
+                            StringTable.GetString694(),
                             ToggleState.On,
-                            StringTable.CachedString695(),
+                            StringTable.GetString695(),
                             logicCode,
                             blockLocation,
                             layerIndex,
@@ -173,9 +173,9 @@ internal static class LayoutValidator
                     if (layer.Placements.Count == 0)
                     {
                         errorBuilder.Add(new BlockEntry(
-                            StringTable.CachedString696(),
+                            StringTable.GetString696(),
                             ToggleState.On,
-                            StringTable.CachedString697(),
+                            StringTable.GetString697(),
                             logicCode,
                             blockLocation,
                             layerIndex,
@@ -194,9 +194,9 @@ internal static class LayoutValidator
                         if (placement == null)
                         {
                             errorBuilder.Add(new BlockEntry(
-                                StringTable.CachedString698(),
+                                StringTable.GetString698(),
                                 ToggleState.On,
-                                StringTable.CachedString699(),
+                                StringTable.GetString699(),
                                 logicCode,
                                 blockLocation,
                                 layerIndex,
@@ -245,9 +245,9 @@ internal static class LayoutValidator
         if (placementCount == 0)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString700(),
+                StringTable.GetString700(),
                 ToggleState.On,
-                StringTable.CachedString701(),
+                StringTable.GetString701(),
                 logicCode,
                 null,
                 null,
@@ -282,33 +282,33 @@ internal static class LayoutValidator
         // only the first.
         hasValidInputs &= ValidateMeasurement(
             specification.MaterialWidth(),
-            StringTable.CachedString702(),
+            StringTable.GetString702(),
             logicCode,
             errorBuilder);
         hasValidInputs &= ValidateMeasurement(
             specification.MaterialHeight(),
-            StringTable.CachedString703(),
+            StringTable.GetString703(),
             logicCode,
             errorBuilder);
         hasValidInputs &= ValidateMeasurement(
             specification.MaterialThickness(),
-            StringTable.CachedString704(),
+            StringTable.GetString704(),
             logicCode,
             errorBuilder);
 
         hasValidInputs &= ValidateNonNegativeMeasurement(
             specification.MaterialOffset(),
-            StringTable.CachedString705(),
+            StringTable.GetString705(),
             logicCode,
             errorBuilder);
         hasValidInputs &= ValidateNonNegativeMeasurement(
             specification.PartClearance(),
-            StringTable.CachedString706(),
+            StringTable.GetString706(),
             logicCode,
             errorBuilder);
         hasValidInputs &= ValidateNonNegativeMeasurement(
             specification.CutterLoss(),
-            StringTable.CachedString707(),
+            StringTable.GetString707(),
             logicCode,
             errorBuilder);
 
@@ -324,10 +324,10 @@ internal static class LayoutValidator
             if (availableWidth <= 0 || availableHeight <= 0)
             {
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString708(),
+                    StringTable.GetString708(),
                     ToggleState.On,
-                    $"{StringTable.CachedString709()}{FormatNumber(specification.MaterialOffset())}{StringTable.CachedString710()}" +
-                    $"{StringTable.CachedString307()}{FormatNumber(availableWidth)}{StringTable.CachedString308()}{FormatNumber(availableHeight)}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString709()}{FormatNumber(specification.MaterialOffset())}{StringTable.GetString710()}" +
+                    $"{StringTable.CachedString307()}{FormatNumber(availableWidth)}{StringTable.CachedString308()}{FormatNumber(availableHeight)}{StringTable.GetString711()}",
                     logicCode,
                     null,
                     null,
@@ -348,10 +348,10 @@ internal static class LayoutValidator
                 StringTable.CachedString54(),
                 specification.DuplicateIndices().Take(MaxDisplayedValues));
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString712(),
+                StringTable.GetString712(),
                 ToggleState.On,
-                $"{StringTable.CachedString713()}{StringTable.CachedString307()}{specification.DuplicateIndices().Count}" +
-                $"{StringTable.CachedString714()}{sourceIndexDisplay}{StringTable.CachedString55()}",
+                $"{StringTable.GetString713()}{StringTable.CachedString307()}{specification.DuplicateIndices().Count}" +
+                $"{StringTable.GetString714()}{sourceIndexDisplay}{StringTable.CachedString55()}",
                 logicCode,
                 null,
                 null,
@@ -369,17 +369,17 @@ internal static class LayoutValidator
         string? logicCode,
         MessageCollector errorBuilder)
     {
-        CompareMaterialSize(logicResult.MaterialWidth, specification.MaterialWidth(), StringTable.CachedString702());
-        CompareMaterialSize(logicResult.MaterialHeight, specification.MaterialHeight(), StringTable.CachedString703());
+        CompareMaterialSize(logicResult.MaterialWidth, specification.MaterialWidth(), StringTable.GetString702());
+        CompareMaterialSize(logicResult.MaterialHeight, specification.MaterialHeight(), StringTable.GetString703());
 
         void CompareMaterialSize(double actual, double expected, string name)
         {
             if (!double.IsFinite(actual))
             {
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString715(),
+                    StringTable.GetString715(),
                     ToggleState.On,
-                    $"{StringTable.CachedString814()}{name}{StringTable.CachedString815()}{actual}{StringTable.CachedString55()}",
+                    $"{StringTable.GetString814()}{name}{StringTable.GetString815()}{actual}{StringTable.CachedString55()}",
                     logicCode,
                     null,
                     null,
@@ -399,10 +399,10 @@ internal static class LayoutValidator
             if (Math.Abs(actual - expected) > specification.Tolerance())
             {
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString816(),
+                    StringTable.GetString816(),
                     ToggleState.On,
-                    $"{StringTable.CachedString814()}{name}{StringTable.CachedString218()}{FormatNumber(actual)}" +
-                    $"{StringTable.CachedString817()}{FormatNumber(expected)}{StringTable.CachedString818()}",
+                    $"{StringTable.GetString814()}{name}{StringTable.CachedString218()}{FormatNumber(actual)}" +
+                    $"{StringTable.GetString817()}{FormatNumber(expected)}{StringTable.GetString818()}",
                     logicCode,
                     null,
                     null,
@@ -425,9 +425,9 @@ internal static class LayoutValidator
         if (!double.IsFinite(value))
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString715(),
+                StringTable.GetString715(),
                 ToggleState.On,
-                $"{name}{StringTable.CachedString716()}{value}{StringTable.CachedString55()}",
+                $"{name}{StringTable.GetString716()}{value}{StringTable.CachedString55()}",
                 logicCode,
                 null,
                 null,
@@ -440,9 +440,9 @@ internal static class LayoutValidator
         if (value <= 0)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString717(),
+                StringTable.GetString717(),
                 ToggleState.On,
-                name + StringTable.CachedString718() + FormatNumber(value) + StringTable.CachedString55(),
+                name + StringTable.GetString718() + FormatNumber(value) + StringTable.CachedString55(),
                 logicCode,
                 null,
                 null,
@@ -467,9 +467,9 @@ internal static class LayoutValidator
         if (!double.IsFinite(value))
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString715(),
+                StringTable.GetString715(),
                 ToggleState.On,
-                $"{name}{StringTable.CachedString716()}{value}{StringTable.CachedString55()}",
+                $"{name}{StringTable.GetString716()}{value}{StringTable.CachedString55()}",
                 logicCode,
                 null,
                 null,
@@ -482,9 +482,9 @@ internal static class LayoutValidator
         if (value < 0)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString708(),
+                StringTable.GetString708(),
                 ToggleState.On,
-                name + StringTable.CachedString719() + FormatNumber(value) + StringTable.CachedString55(),
+                name + StringTable.GetString719() + FormatNumber(value) + StringTable.CachedString55(),
                 logicCode,
                 null,
                 null,
@@ -510,9 +510,9 @@ internal static class LayoutValidator
         if (!double.IsFinite(layer.Thickness))
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString715(),
+                StringTable.GetString715(),
                 ToggleState.On,
-                $"{StringTable.CachedString720()}{layer.Thickness}{StringTable.CachedString55()}",
+                $"{StringTable.GetString720()}{layer.Thickness}{StringTable.CachedString55()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -525,9 +525,9 @@ internal static class LayoutValidator
         if (layer.Thickness <= 0)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString717(),
+                StringTable.GetString717(),
                 ToggleState.On,
-                StringTable.CachedString721() + FormatNumber(layer.Thickness) + StringTable.CachedString711(),
+                StringTable.GetString721() + FormatNumber(layer.Thickness) + StringTable.GetString711(),
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -561,7 +561,7 @@ internal static class LayoutValidator
 
         hasValidMeasurements &= ValidatePlacementNumber(
             placement.X,
-            StringTable.CachedString722(),
+            StringTable.GetString722(),
             logicCode,
             blockLocation,
             layerIndex,
@@ -569,7 +569,7 @@ internal static class LayoutValidator
             errorBuilder);
         hasValidMeasurements &= ValidatePlacementNumber(
             placement.Y,
-            StringTable.CachedString723(),
+            StringTable.GetString723(),
             logicCode,
             blockLocation,
             layerIndex,
@@ -577,7 +577,7 @@ internal static class LayoutValidator
             errorBuilder);
         hasValidMeasurements &= ValidatePlacementNumber(
             placement.Width,
-            StringTable.CachedString724(),
+            StringTable.GetString724(),
             logicCode,
             blockLocation,
             layerIndex,
@@ -585,7 +585,7 @@ internal static class LayoutValidator
             errorBuilder);
         hasValidMeasurements &= ValidatePlacementNumber(
             placement.Height,
-            StringTable.CachedString725(),
+            StringTable.GetString725(),
             logicCode,
             blockLocation,
             layerIndex,
@@ -595,7 +595,7 @@ internal static class LayoutValidator
         // checks.
         bool hasValidThickness = ValidatePlacementNumber(
             placement.ActualThickness,
-            StringTable.CachedString726(),
+            StringTable.GetString726(),
             logicCode,
             blockLocation,
             layerIndex,
@@ -609,9 +609,9 @@ internal static class LayoutValidator
             if (placement.Width <= 0)
             {
                 errorBuilder.Add(CreateTargetedIssue(
-                    StringTable.CachedString717(),
+                    StringTable.GetString717(),
                     ToggleState.On,
-                    StringTable.CachedString727() + FormatNumber(placement.Width) + StringTable.CachedString711(),
+                    StringTable.GetString727() + FormatNumber(placement.Width) + StringTable.GetString711(),
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -622,9 +622,9 @@ internal static class LayoutValidator
             if (placement.Height <= 0)
             {
                 errorBuilder.Add(CreateTargetedIssue(
-                    StringTable.CachedString717(),
+                    StringTable.GetString717(),
                     ToggleState.On,
-                    StringTable.CachedString728() + FormatNumber(placement.Height) + StringTable.CachedString711(),
+                    StringTable.GetString728() + FormatNumber(placement.Height) + StringTable.GetString711(),
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -636,9 +636,9 @@ internal static class LayoutValidator
         if (hasValidThickness && placement.ActualThickness <= 0)
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString717(),
+                StringTable.GetString717(),
                 ToggleState.On,
-                StringTable.CachedString729() + FormatNumber(placement.ActualThickness) + StringTable.CachedString711(),
+                StringTable.GetString729() + FormatNumber(placement.ActualThickness) + StringTable.GetString711(),
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -646,14 +646,14 @@ internal static class LayoutValidator
             hasValidThickness = false;
         }
 
-        string sourceLocation = $"{blockLocation}{StringTable.CachedString730()}{layerIndex}";
+        string sourceLocation = $"{blockLocation}{StringTable.GetString730()}{layerIndex}";
         if (sourceIndexLocations.TryGetValue(originalIndex, out string? firstLocation))
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString731(),
+                StringTable.GetString731(),
                 ToggleState.On,
-                $"{StringTable.CachedString732()}{originalIndex}{StringTable.CachedString733()}{StringTable.CachedString734()}" +
-                $"{firstLocation}{StringTable.CachedString735()}{sourceLocation}{StringTable.CachedString55()}",
+                $"{StringTable.GetString732()}{originalIndex}{StringTable.GetString733()}{StringTable.GetString734()}" +
+                $"{firstLocation}{StringTable.GetString735()}{sourceLocation}{StringTable.CachedString55()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -671,9 +671,9 @@ internal static class LayoutValidator
         if (!specification.TryGetPart(originalIndex, out PartRecord? specPart))
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString736(),
+                StringTable.GetString736(),
                 ToggleState.On,
-                $"{StringTable.CachedString737()}{originalIndex}{StringTable.CachedString55()}",
+                $"{StringTable.GetString737()}{originalIndex}{StringTable.CachedString55()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -699,10 +699,10 @@ internal static class LayoutValidator
             placement.ActualThickness > layer.Thickness + specification.Tolerance())
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString738(),
+                StringTable.GetString738(),
                 ToggleState.On,
-                $"{StringTable.CachedString739()}{FormatNumber(placement.ActualThickness)}{StringTable.CachedString740()}" +
-                $"{FormatNumber(layer.Thickness)}{StringTable.CachedString741()}",
+                $"{StringTable.GetString739()}{FormatNumber(placement.ActualThickness)}{StringTable.GetString740()}" +
+                $"{FormatNumber(layer.Thickness)}{StringTable.GetString741()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -722,9 +722,9 @@ internal static class LayoutValidator
             if (placement.X < left - tolerance)
             {
                 errorBuilder.Add(CreateTargetedIssue(
-                    StringTable.CachedString742(),
+                    StringTable.GetString742(),
                     ToggleState.On,
-                    $"{StringTable.CachedString743()}{FormatNumber(placement.X)}{StringTable.CachedString744()}{FormatNumber(left)}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString743()}{FormatNumber(placement.X)}{StringTable.GetString744()}{FormatNumber(left)}{StringTable.GetString711()}",
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -734,9 +734,9 @@ internal static class LayoutValidator
             if (placement.Y < top - tolerance)
             {
                 errorBuilder.Add(CreateTargetedIssue(
-                    StringTable.CachedString745(),
+                    StringTable.GetString745(),
                     ToggleState.On,
-                    $"{StringTable.CachedString746()}{FormatNumber(placement.Y)}{StringTable.CachedString744()}{FormatNumber(top)}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString746()}{FormatNumber(placement.Y)}{StringTable.GetString744()}{FormatNumber(top)}{StringTable.GetString711()}",
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -746,9 +746,9 @@ internal static class LayoutValidator
             if (placement.X + placement.Width > right + tolerance)
             {
                 errorBuilder.Add(CreateTargetedIssue(
-                    StringTable.CachedString747(),
+                    StringTable.GetString747(),
                     ToggleState.On,
-                    $"{StringTable.CachedString748()}{FormatNumber(placement.X + placement.Width)}{StringTable.CachedString749()}{FormatNumber(right)}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString748()}{FormatNumber(placement.X + placement.Width)}{StringTable.GetString749()}{FormatNumber(right)}{StringTable.GetString711()}",
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -758,9 +758,9 @@ internal static class LayoutValidator
             if (placement.Y + placement.Height > bottom + tolerance)
             {
                 errorBuilder.Add(CreateTargetedIssue(
-                    StringTable.CachedString750(),
+                    StringTable.GetString750(),
                     ToggleState.On,
-                    $"{StringTable.CachedString751()}{FormatNumber(placement.Y + placement.Height)}{StringTable.CachedString749()}{FormatNumber(bottom)}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString751()}{FormatNumber(placement.Y + placement.Height)}{StringTable.GetString749()}{FormatNumber(bottom)}{StringTable.GetString711()}",
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -791,9 +791,9 @@ internal static class LayoutValidator
         if (!string.Equals(placement.PartID ?? StringTable.CachedString123(), specPart.PartId(), StringComparison.Ordinal))
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString752(),
+                StringTable.GetString752(),
                 ToggleState.On,
-                $"{StringTable.CachedString753()}{placement.PartID}{StringTable.CachedString754()}{specPart.PartId()}{StringTable.CachedString755()}",
+                $"{StringTable.GetString753()}{placement.PartID}{StringTable.GetString754()}{specPart.PartId()}{StringTable.GetString755()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -816,10 +816,10 @@ internal static class LayoutValidator
                     Math.Abs(placement.Height - expectedWidth) <= tolerance)
                 {
                     errorBuilder.Add(CreateTargetedIssue(
-                        StringTable.CachedString756(),
+                        StringTable.GetString756(),
                         ToggleState.On,
-                        $"{StringTable.CachedString757()}{placement.IsRotated}{StringTable.CachedString758()}{StringTable.CachedString759()}" +
-                        $"{FormatNumber(placement.Width)}{StringTable.CachedString308()}{FormatNumber(placement.Height)}{StringTable.CachedString760()}" +
+                        $"{StringTable.GetString757()}{placement.IsRotated}{StringTable.GetString758()}{StringTable.GetString759()}" +
+                        $"{FormatNumber(placement.Width)}{StringTable.CachedString308()}{FormatNumber(placement.Height)}{StringTable.GetString760()}" +
                         $"{FormatNumber(specPart.Width())}{StringTable.CachedString308()}{FormatNumber(specPart.Height())}{StringTable.CachedString55()}",
                         logicCode,
                         blockLocation,
@@ -829,11 +829,11 @@ internal static class LayoutValidator
                 else
                 {
                     errorBuilder.Add(CreateTargetedIssue(
-                        StringTable.CachedString761(),
+                        StringTable.GetString761(),
                         ToggleState.On,
-                        $"{StringTable.CachedString762()}{StringTable.CachedString759()}{FormatNumber(placement.Width)}{StringTable.CachedString308()}" +
-                        $"{FormatNumber(placement.Height)}{StringTable.CachedString763()}{FormatNumber(expectedWidth)}{StringTable.CachedString308()}" +
-                        $"{FormatNumber(expectedHeight)}{(placement.IsRotated ? StringTable.CachedString764() : StringTable.CachedString123())}{StringTable.CachedString55()}",
+                        $"{StringTable.GetString762()}{StringTable.GetString759()}{FormatNumber(placement.Width)}{StringTable.CachedString308()}" +
+                        $"{FormatNumber(placement.Height)}{StringTable.GetString763()}{FormatNumber(expectedWidth)}{StringTable.CachedString308()}" +
+                        $"{FormatNumber(expectedHeight)}{(placement.IsRotated ? StringTable.GetString764() : StringTable.CachedString123())}{StringTable.CachedString55()}",
                         logicCode,
                         blockLocation,
                         layerIndex,
@@ -845,10 +845,10 @@ internal static class LayoutValidator
         if (hasValidThickness && Math.Abs(placement.ActualThickness - specPart.Thickness()) > tolerance)
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString765(),
+                StringTable.GetString765(),
                 ToggleState.On,
-                $"{StringTable.CachedString766()}{FormatNumber(placement.ActualThickness)}{StringTable.CachedString767()}" +
-                $"{FormatNumber(specPart.Thickness())}{StringTable.CachedString711()}",
+                $"{StringTable.GetString766()}{FormatNumber(placement.ActualThickness)}{StringTable.GetString767()}" +
+                $"{FormatNumber(specPart.Thickness())}{StringTable.GetString711()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -858,9 +858,9 @@ internal static class LayoutValidator
         if (!string.Equals(placement.OrderNo ?? StringTable.CachedString123(), specPart.OrderNo(), StringComparison.Ordinal))
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString768(),
+                StringTable.GetString768(),
                 ToggleState.On,
-                $"{StringTable.CachedString769()}{placement.OrderNo}{StringTable.CachedString754()}{specPart.OrderNo()}{StringTable.CachedString755()}",
+                $"{StringTable.GetString769()}{placement.OrderNo}{StringTable.GetString754()}{specPart.OrderNo()}{StringTable.GetString755()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -870,9 +870,9 @@ internal static class LayoutValidator
         if (!string.Equals(placement.LotNo ?? StringTable.CachedString123(), specPart.LotNo(), StringComparison.Ordinal))
         {
             errorBuilder.Add(CreateTargetedIssue(
-                StringTable.CachedString768(),
+                StringTable.GetString768(),
                 ToggleState.On,
-                $"{StringTable.CachedString770()}{placement.LotNo}{StringTable.CachedString754()}{specPart.LotNo()}{StringTable.CachedString755()}",
+                $"{StringTable.GetString770()}{placement.LotNo}{StringTable.GetString754()}{specPart.LotNo()}{StringTable.GetString755()}",
                 logicCode,
                 blockLocation,
                 layerIndex,
@@ -933,19 +933,19 @@ internal static class LayoutValidator
                     right.Y < left.Y + left.Height - tolerance;
                 string pair =
                     $"{StringTable.CachedString197()}{left.OriginalIndex}{StringTable.CachedString307()}{left.PartID}" +
-                    $"{StringTable.CachedString771()}{right.OriginalIndex}{StringTable.CachedString307()}{right.PartID}{StringTable.CachedString280()}";
+                    $"{StringTable.GetString771()}{right.OriginalIndex}{StringTable.CachedString307()}{right.PartID}{StringTable.CachedString280()}";
                 string geometry =
-                    $"{StringTable.CachedString679()}{FormatNumber(left.X)}{StringTable.CachedString325()}{FormatNumber(left.Y)}" +
+                    $"{StringTable.GetString679()}{FormatNumber(left.X)}{StringTable.CachedString325()}{FormatNumber(left.Y)}" +
                     $"{StringTable.CachedString218()}{FormatNumber(left.Width)}{StringTable.CachedString308()}{FormatNumber(left.Height)}" +
-                    $"{StringTable.CachedString772()}{StringTable.CachedString679()}{FormatNumber(right.X)}{StringTable.CachedString325()}{FormatNumber(right.Y)}" +
+                    $"{StringTable.GetString772()}{StringTable.GetString679()}{FormatNumber(right.X)}{StringTable.CachedString325()}{FormatNumber(right.Y)}" +
                     $"{StringTable.CachedString218()}{FormatNumber(right.Width)}{StringTable.CachedString308()}{FormatNumber(right.Height)}{StringTable.CachedString122()}";
 
                 if (directOverlap)
                 {
                     errorBuilder.Add(new BlockEntry(
-                        StringTable.CachedString773(),
+                        StringTable.GetString773(),
                         ToggleState.On,
-                        StringTable.CachedString774() + pair +
+                        StringTable.GetString774() + pair +
                         StringTable.CachedString218() + geometry,
                         logicCode,
                         blockLocation,
@@ -969,10 +969,10 @@ internal static class LayoutValidator
                 double compressionMm = Math.Max(horizontalGap, verticalGap);
 
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString775(),
+                    StringTable.GetString775(),
                     ToggleState.On,
-                    $"{StringTable.CachedString776()}{FormatNumber(compressionMm)}{StringTable.CachedString777()}{FormatNumber(minimumSpacing)}" +
-                    $"{StringTable.CachedString778()}{pair}{StringTable.CachedString218()}{geometry}",
+                    $"{StringTable.GetString776()}{FormatNumber(compressionMm)}{StringTable.GetString777()}{FormatNumber(minimumSpacing)}" +
+                    $"{StringTable.GetString778()}{pair}{StringTable.CachedString218()}{geometry}",
                     logicCode,
                     blockLocation,
                     layerIndex,
@@ -998,9 +998,9 @@ internal static class LayoutValidator
         if (!double.IsFinite(accumulatedThickness))
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString715(),
+                StringTable.GetString715(),
                 ToggleState.On,
-                $"{StringTable.CachedString779()}{accumulatedThickness}{StringTable.CachedString55()}",
+                $"{StringTable.GetString779()}{accumulatedThickness}{StringTable.CachedString55()}",
                 logicCode,
                 blockLocation,
                 null,
@@ -1026,10 +1026,10 @@ internal static class LayoutValidator
         if (accumulatedThickness <= 0)
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString717(),
+                StringTable.GetString717(),
                 ToggleState.On,
-                StringTable.CachedString780() +
-                FormatNumber(accumulatedThickness) + StringTable.CachedString711(),
+                StringTable.GetString780() +
+                FormatNumber(accumulatedThickness) + StringTable.GetString711(),
                 logicCode,
                 blockLocation,
                 null,
@@ -1046,10 +1046,10 @@ internal static class LayoutValidator
             specification.MaterialThickness() + specification.Tolerance())
         {
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString781(),
+                StringTable.GetString781(),
                 ToggleState.On,
-                $"{StringTable.CachedString782()}{FormatNumber(accumulatedThickness)}{StringTable.CachedString783()}" +
-                $"{FormatNumber(specification.MaterialThickness())}{StringTable.CachedString741()}",
+                $"{StringTable.GetString782()}{FormatNumber(accumulatedThickness)}{StringTable.GetString783()}" +
+                $"{FormatNumber(specification.MaterialThickness())}{StringTable.GetString741()}",
                 logicCode,
                 blockLocation,
                 null,
@@ -1084,9 +1084,9 @@ internal static class LayoutValidator
             if (block.IsSealed)
             {
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString784(),
+                    StringTable.GetString784(),
                     ToggleState.On,
-                    StringTable.CachedString785(),
+                    StringTable.GetString785(),
                     logicCode,
                     blockLocation,
                     null,
@@ -1098,10 +1098,10 @@ internal static class LayoutValidator
             if (Math.Abs(accumulatedThickness - contentThickness) > tolerance)
             {
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString786(),
+                    StringTable.GetString786(),
                     ToggleState.On,
-                    $"{StringTable.CachedString787()}{FormatNumber(accumulatedThickness)}{StringTable.CachedString788()}" +
-                    $"{FormatNumber(contentThickness)}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString787()}{FormatNumber(accumulatedThickness)}{StringTable.GetString788()}" +
+                    $"{FormatNumber(contentThickness)}{StringTable.GetString711()}",
                     logicCode,
                     blockLocation,
                     null,
@@ -1140,17 +1140,17 @@ internal static class LayoutValidator
                 string message;
                 if (!block.IsSealed)
                 {
-                    message = $"{StringTable.CachedString789()}{FormatNumber(accumulatedThickness)}{StringTable.CachedString790()}" +
-                        $"{FormatNumber(specification.Scale())}{StringTable.CachedString791()}" + StringTable.CachedString792();
+                    message = $"{StringTable.GetString789()}{FormatNumber(accumulatedThickness)}{StringTable.GetString790()}" +
+                        $"{FormatNumber(specification.Scale())}{StringTable.GetString791()}" + StringTable.GetString792();
                 }
                 else
                 {
-                    message = $"{StringTable.CachedString793()}{FormatNumber(accumulatedThickness)}{StringTable.CachedString790()}" +
-                        $"{FormatNumber(specification.Scale())}{StringTable.CachedString794()}";
+                    message = $"{StringTable.GetString793()}{FormatNumber(accumulatedThickness)}{StringTable.GetString790()}" +
+                        $"{FormatNumber(specification.Scale())}{StringTable.GetString794()}";
                 }
 
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString784(),
+                    StringTable.GetString784(),
                     ToggleState.On,
                     message,
                     logicCode,
@@ -1166,12 +1166,12 @@ internal static class LayoutValidator
             // cutter-loss gap for a sealed block. Example: 4 layers, sealed, gives 2.
             int normalGapCount = layerCount - 1 - (block.IsSealed ? 1 : 0);
             errorBuilder.Add(new BlockEntry(
-                StringTable.CachedString786(),
+                StringTable.GetString786(),
                 ToggleState.On,
-                $"{StringTable.CachedString787()}{FormatNumber(accumulatedThickness)}{StringTable.CachedString788()}{FormatNumber(expectedAccumulated)}" +
-                $"{StringTable.CachedString795()}{StringTable.CachedString796()}{FormatNumber(contentThickness)}{StringTable.CachedString797()}" +
-                $"{FormatNumber(specification.CutterLoss())}{StringTable.CachedString798()}{normalGapCount}" +
-                $"{(block.IsSealed ? StringTable.CachedString799() + FormatNumber(specification.Scale()) + StringTable.CachedString800() : StringTable.CachedString123())}" +
+                $"{StringTable.GetString787()}{FormatNumber(accumulatedThickness)}{StringTable.GetString788()}{FormatNumber(expectedAccumulated)}" +
+                $"{StringTable.GetString795()}{StringTable.GetString796()}{FormatNumber(contentThickness)}{StringTable.GetString797()}" +
+                $"{FormatNumber(specification.CutterLoss())}{StringTable.GetString798()}{normalGapCount}" +
+                $"{(block.IsSealed ? StringTable.GetString799() + FormatNumber(specification.Scale()) + StringTable.GetString800() : StringTable.CachedString123())}" +
                 $"{StringTable.CachedString55()}",
                 logicCode,
                 blockLocation,
@@ -1194,11 +1194,11 @@ internal static class LayoutValidator
                 specification.MaterialThickness() + tolerance)
             {
                 errorBuilder.Add(new BlockEntry(
-                    StringTable.CachedString801(),
+                    StringTable.GetString801(),
                     ToggleState.On,
-                    $"{StringTable.CachedString802()}{FormatNumber(specification.Scale())}{StringTable.CachedString803()}{StringTable.CachedString804()}" +
-                    $"{StringTable.CachedString805()}{FormatNumber(singlePlacementSealedThickness)}{StringTable.CachedString806()}" +
-                    $"{FormatNumber(specification.MaterialThickness())}{StringTable.CachedString711()}",
+                    $"{StringTable.GetString802()}{FormatNumber(specification.Scale())}{StringTable.GetString803()}{StringTable.GetString804()}" +
+                    $"{StringTable.GetString805()}{FormatNumber(singlePlacementSealedThickness)}{StringTable.GetString806()}" +
+                    $"{FormatNumber(specification.MaterialThickness())}{StringTable.GetString711()}",
                     logicCode,
                     blockLocation,
                     null,
@@ -1244,14 +1244,14 @@ internal static class LayoutValidator
         // Example: 13 ids shows 10 plus 3 more.
         if (missingPartIds.Count > MaxDisplayedValues)
         {
-            missingIndexDisplay += $"{StringTable.CachedString807()}{missingPartIds.Count - MaxDisplayedValues}{StringTable.CachedString808()}";
+            missingIndexDisplay += $"{StringTable.GetString807()}{missingPartIds.Count - MaxDisplayedValues}{StringTable.GetString808()}";
         }
 
         errorBuilder.Add(new BlockEntry(
-            StringTable.CachedString809(),
+            StringTable.GetString809(),
             ToggleState.Off,
-            $"{StringTable.CachedString810()}{missingParts.Count}{StringTable.CachedString811()}{missingIndexDisplay}{StringTable.CachedString55()}" +
-            StringTable.CachedString812(),
+            $"{StringTable.GetString810()}{missingParts.Count}{StringTable.GetString811()}{missingIndexDisplay}{StringTable.CachedString55()}" +
+            StringTable.GetString812(),
             logicCode,
             null,
             null,
@@ -1278,9 +1278,9 @@ internal static class LayoutValidator
         }
 
         errorBuilder.Add(CreateTargetedIssue(
-            StringTable.CachedString715(),
+            StringTable.GetString715(),
             ToggleState.On,
-            $"{name}{StringTable.CachedString716()}{value}{StringTable.CachedString55()}",
+            $"{name}{StringTable.GetString716()}{value}{StringTable.CachedString55()}",
             logicCode,
             blockLocation,
             layerIndex,
@@ -1315,7 +1315,7 @@ internal static class LayoutValidator
     private static string FormatNumber(double value)
     {
         // The invariant culture keeps the decimal separator the same on every machine.
-        return value.ToString(StringTable.CachedString813(), System.Globalization.CultureInfo.InvariantCulture);
+        return value.ToString(StringTable.GetString813(), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>
@@ -1352,9 +1352,9 @@ internal static class LayoutValidator
             if (truncated)
             {
                 entries.Add(new BlockEntry(
-                    StringTable.CachedString958(),
+                    StringTable.GetString958(),
                     ToggleState.Off,
-                    $"{StringTable.CachedString959()}{MaxMessages}{StringTable.CachedString960()}",
+                    $"{StringTable.GetString959()}{MaxMessages}{StringTable.GetString960()}",
                     null,
                     null,
                     null,

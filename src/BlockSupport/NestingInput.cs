@@ -30,42 +30,42 @@ namespace BlockSupport
         /// <summary>
         /// Sheet material width
         /// </summary>
-        public double MaterialWidth => materialWidth;
+        public double MaterialWidth() => materialWidth;
 
         /// <summary>
         /// Sheet material height
         /// </summary>
-        public double MaterialHeight => materialHeight;
+        public double MaterialHeight() => materialHeight;
 
         /// <summary>
         /// Plate material thickness
         /// </summary>
-        public double MaterialThickness => materialThickness;
+        public double MaterialThickness() => materialThickness;
 
         /// <summary>
         /// Material offset
         /// </summary>
-        public double MaterialOffset => materialOffset;
+        public double MaterialOffset() => materialOffset;
 
         /// <summary>
         /// Minimum distance between parts and parts
         /// </summary>
-        public double PartClearance => partClearance;
+        public double PartClearance() => partClearance;
 
         /// <summary>
         /// Cutter kerf width
         /// </summary>
-        public double CutterLoss => cutterLoss;
+        public double CutterLoss() => cutterLoss;
 
         /// <summary>
         /// Scale factor
         /// </summary>
-        public double Scale => scale;
+        public double Scale() => scale;
 
         /// <summary>
         /// Comparison tolerance
         /// </summary>
-        public double Tolerance => tolerance;
+        public double Tolerance() => tolerance;
 
         /// <summary>
         /// Number of parts
@@ -75,7 +75,7 @@ namespace BlockSupport
         /// <summary>
         /// Original indices that occurred more than once
         /// </summary>
-        public IReadOnlyList<int> DuplicateIndices => duplicateIndices;
+        public IReadOnlyList<int> DuplicateIndices() => duplicateIndices;
 
         /// <summary>
         /// Private so instances only come from Create, which builds the map and duplicate list
@@ -106,7 +106,7 @@ namespace BlockSupport
         public static NestingInput Create(IEnumerable<NESTINGTOOL.Models.PartItem> items, NESTINGTOOL.Core.NestingSettings settings)
         {
             // Settings are required; items may be null and then give an empty map.
-            if (settings == null) throw new ArgumentNullException(StringTable.CachedString820);
+            if (settings == null) throw new ArgumentNullException(StringTable.GetString820());
             var parts = new Dictionary<int, PartRecord>();
             var duplicates = new List<int>();
 
@@ -154,6 +154,6 @@ namespace BlockSupport
         /// <summary>
         /// Returns all part records.
         /// </summary>
-        public IEnumerable<PartRecord> Parts => parts.Values;
+        public IEnumerable<PartRecord> Parts() => parts.Values;
     }
 }

@@ -24,37 +24,37 @@ namespace BlockSupport
         /// <summary>
         /// Indexing the part's original position in the input list
         /// </summary>
-        public int Index => index;
+        public int Index() => index;
 
         /// <summary>
         /// Part identifier
         /// </summary>
-        public string PartId => partId;
+        public string PartId() => partId;
 
         /// <summary>
         /// Part width
         /// </summary>
-        public double Width => width;
+        public double Width() => width;
 
         /// <summary>
         /// Part height
         /// </summary>
-        public double Height => height;
+        public double Height() => height;
 
         /// <summary>
         /// Part thickness
         /// </summary>
-        public double Thickness => thickness;
+        public double Thickness() => thickness;
 
         /// <summary>
         /// Order number
         /// </summary>
-        public string OrderNo => orderNo;
+        public string OrderNo() => orderNo;
 
         /// <summary>
         /// Lot number
         /// </summary>
-        public string LotNo => lotNo;
+        public string LotNo() => lotNo;
 
         /// <summary>
         /// Construct an immutable parts object.
@@ -64,13 +64,13 @@ namespace BlockSupport
             this.index = index;
             // Null text fields are replaced with a fixed fallback string, so readers never see
             // null for PartId, OrderNo or LotNo.
-            this.partId = partId ?? StringTable.CachedString123;
+            this.partId = partId ?? StringTable.CachedString123();
             // Dimensions are stored as given, with no range or sign check.
             this.width = width;
             this.height = height;
             this.thickness = thickness;
-            this.orderNo = orderNo ?? StringTable.CachedString123;
-            this.lotNo = lotNo ?? StringTable.CachedString123;
+            this.orderNo = orderNo ?? StringTable.CachedString123();
+            this.lotNo = lotNo ?? StringTable.CachedString123();
         }
 
         /// <summary>

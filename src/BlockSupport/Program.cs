@@ -196,8 +196,8 @@ internal class Program
                         {
                             if (lv == LogLevel.Info)
                             {
-                                string status = ((m.Length <= 60) ? m : (m.Substring(0, 57) + StringTable.CachedString864()));
-                                context.Status(StringTable.CachedString865() + Markup.Escape(status) + StringTable.CachedString15());
+                                string status = ((m.Length <= 60) ? m : (m.Substring(0, 57) + StringTable.GetString864()));
+                                context.Status(StringTable.GetString865() + Markup.Escape(status) + StringTable.CachedString15());
                             }
                         };
                         AppLogger.OnLog += statusLogHandler;
@@ -347,7 +347,7 @@ internal class Program
         {
             return;
         }
-        List<string> value = skippedParts.GroupBy((SkippedPart p) => p.Reason).Select((IGrouping<string, SkippedPart> g) => g.Key + StringTable.CachedString179() + g.Sum((SkippedPart p) => p.Quantity) + StringTable.CachedString863())
+        List<string> value = skippedParts.GroupBy((SkippedPart p) => p.Reason).Select((IGrouping<string, SkippedPart> g) => g.Key + StringTable.CachedString179() + g.Sum((SkippedPart p) => p.Quantity) + StringTable.GetString863())
             .ToList();
         string text = StringTable.CachedString52() + num + StringTable.CachedString53() + string.Join(StringTable.CachedString54(), value) + StringTable.CachedString55() + StringTable.CachedString56();
         if (warnOnSkippedParts)
@@ -369,9 +369,9 @@ internal class Program
         {
             return;
         }
-        int num = list.Where((LogicResult r) => r != null && r.Success && r.Validation != null).SelectMany((LogicResult r) => r.Validation.Errors)
-            .Where((BlockEntry e) => e.Id == StringTable.CachedString809())
-            .Select((BlockEntry e) => e.Copies)
+        int num = list.Where((LogicResult r) => r != null && r.Success && r.Validation != null).SelectMany((LogicResult r) => r.Validation.Items())
+            .Where((BlockEntry e) => e.Id == StringTable.GetString809())
+            .Select((BlockEntry e) => e.Copies())
             .DefaultIfEmpty(0)
             .Max();
         if (num == 0)

@@ -2194,4 +2194,84 @@ internal partial class StringTable
 		}
 		return text;
 	}
+
+	public static string JN()
+	{
+		string text = CachedStrings[964];
+		if (text == null)
+		{
+			return DecodeUtf8(964, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string Jn()
+	{
+		string text = CachedStrings[965];
+		if (text == null)
+		{
+			return DecodeUtf8(965, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string iD()
+	{
+		string text = CachedStrings[966];
+		if (text == null)
+		{
+			return DecodeUtf8(966, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string id()
+	{
+		string text = CachedStrings[967];
+		if (text == null)
+		{
+			return DecodeUtf8(967, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string iE()
+	{
+		string text = CachedStrings[968];
+		if (text == null)
+		{
+			return DecodeUtf8(968, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string ie()
+	{
+		string text = CachedStrings[969];
+		if (text == null)
+		{
+			return DecodeUtf8(969, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string iF()
+	{
+		string text = CachedStrings[970];
+		if (text == null)
+		{
+			return DecodeUtf8(970, 26083, 0);
+		}
+		return text;
+	}
+
+	public static string @if()
+	{
+		string text = CachedStrings[971];
+		if (text == null)
+		{
+			return DecodeUtf8(971, 26083, 0);
+		}
+		return text;
+	}
 }

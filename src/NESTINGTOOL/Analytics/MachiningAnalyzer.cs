@@ -260,7 +260,7 @@ namespace NESTINGTOOL.Analytics
 
             internal static MaterialParameters FromSource(NestingInput source)
             {
-                return new MaterialParameters(source.MaterialWidth, source.MaterialHeight, source.MaterialThickness, source.CutterLoss);
+                return new MaterialParameters(source.MaterialWidth(), source.MaterialHeight(), source.MaterialThickness(), source.CutterLoss());
             }
 
             internal static MaterialParameters Default()

@@ -16,11 +16,11 @@ namespace NESTINGTOOL.Analytics
         {
             try
             {
-                System.IO.File.WriteAllText(primaryLogPath, StringTable.CachedString825(), System.Text.Encoding.UTF8);
-                System.IO.File.WriteAllText(hybridLogPath, StringTable.CachedString826(), System.Text.Encoding.UTF8);
-                System.IO.File.WriteAllText(saLogPath, StringTable.CachedString827(), System.Text.Encoding.UTF8);
+                System.IO.File.WriteAllText(primaryLogPath, StringTable.GetString825(), System.Text.Encoding.UTF8);
+                System.IO.File.WriteAllText(hybridLogPath, StringTable.GetString826(), System.Text.Encoding.UTF8);
+                System.IO.File.WriteAllText(saLogPath, StringTable.GetString827(), System.Text.Encoding.UTF8);
             }
-            catch (System.Exception ex) { System.Console.WriteLine(StringTable.CachedString828() + ex.Message); System.Console.WriteLine(StringTable.CachedString829() + hybridLogPath); }
+            catch (System.Exception ex) { System.Console.WriteLine(StringTable.GetString828() + ex.Message); System.Console.WriteLine(StringTable.GetString829() + hybridLogPath); }
         }
 
         /// <summary>
@@ -31,12 +31,12 @@ namespace NESTINGTOOL.Analytics
         {
             try
             {
-                string line = System.DateTime.Now.ToString(StringTable.CachedString830()) + StringTable.CachedString325() + layerID
+                string line = System.DateTime.Now.ToString(StringTable.GetString830()) + StringTable.CachedString325() + layerID
                     + StringTable.CachedString325() + stage
                     + StringTable.CachedString325() + count
                     + StringTable.CachedString325() + efficiency.ToString(StringTable.CachedString363())
                     + StringTable.CachedString325() + volYield.ToString(StringTable.CachedString363())
-                    + StringTable.CachedString325() + (isSelected ? StringTable.CachedString832() : StringTable.CachedString831())
+                    + StringTable.CachedString325() + (isSelected ? StringTable.GetString832() : StringTable.GetString831())
                     + StringTable.CachedString325() + note
                     + StringTable.CachedString185();
                 System.IO.File.AppendAllText(primaryLogPath, line);
@@ -53,7 +53,7 @@ namespace NESTINGTOOL.Analytics
             if (maxStage != selectedStage)
             {
                 System.Console.ForegroundColor = System.ConsoleColor.Yellow;
-                System.Console.WriteLine(StringTable.CachedString833() + layerID + StringTable.CachedString834() + maxStage + StringTable.CachedString835() + maxEff.ToString(StringTable.CachedString104()) + StringTable.CachedString836() + selectedStage + StringTable.CachedString835() + selectedEff.ToString(StringTable.CachedString104()) + StringTable.CachedString280());
+                System.Console.WriteLine(StringTable.GetString833() + layerID + StringTable.GetString834() + maxStage + StringTable.GetString835() + maxEff.ToString(StringTable.CachedString104()) + StringTable.GetString836() + selectedStage + StringTable.GetString835() + selectedEff.ToString(StringTable.CachedString104()) + StringTable.CachedString280());
                 System.Console.ResetColor();
             }
         }
@@ -66,13 +66,13 @@ namespace NESTINGTOOL.Analytics
         {
             try
             {
-                string line = System.DateTime.Now.ToString(StringTable.CachedString837()) + StringTable.CachedString325() + gen
+                string line = System.DateTime.Now.ToString(StringTable.GetString837()) + StringTable.CachedString325() + gen
                     + StringTable.CachedString325() + bestFit.ToString(StringTable.CachedString118())
                     + StringTable.CachedString325() + blocks
-                    + StringTable.CachedString325() + remZ.ToString(StringTable.CachedString375())
+                    + StringTable.CachedString325() + remZ.ToString(StringTable.GetString375())
                     + StringTable.CachedString325() + volYield.ToString(StringTable.CachedString363())
-                    + StringTable.CachedString325() + maxX.ToString(StringTable.CachedString375())
-                    + StringTable.CachedString325() + mutRate.ToString(StringTable.CachedString838())
+                    + StringTable.CachedString325() + maxX.ToString(StringTable.GetString375())
+                    + StringTable.CachedString325() + mutRate.ToString(StringTable.GetString838())
                     + StringTable.CachedString325() + stagnation
                     + StringTable.CachedString325() + cataclysm
                     + StringTable.CachedString325() + overflowIdx
@@ -83,16 +83,16 @@ namespace NESTINGTOOL.Analytics
             catch { }
             // The colour code is chosen from keywords in action and embedded in the console text
             // rather than set through ForegroundColor.
-            string colorCode = action.Contains(StringTable.CachedString839()) ? StringTable.CachedString842() : action.Contains(StringTable.CachedString840()) ? StringTable.CachedString841() : StringTable.CachedString371();
-            System.Console.WriteLine(StringTable.CachedString843() + gen.ToString().PadRight(3)
-                + StringTable.CachedString844() + bestFit.ToString(StringTable.CachedString380()).PadLeft(20)
-                + StringTable.CachedString845() + blocks
-                + StringTable.CachedString846() + remZ.ToString(StringTable.CachedString375()).PadLeft(5)
-                + StringTable.CachedString847() + volYield.ToString(StringTable.CachedString104()).PadLeft(6)
-                + StringTable.CachedString848() + maxX.ToString(StringTable.CachedString380()).PadLeft(5)
-                + StringTable.CachedString849() + mutRate.ToString(StringTable.CachedString118())
-                + StringTable.CachedString850() + overflowIdx.ToString().PadRight(2)
-                + StringTable.CachedString851() + colorCode + StringTable.CachedString218() + action);
+            string colorCode = action.Contains(StringTable.GetString839()) ? StringTable.GetString842() : action.Contains(StringTable.GetString840()) ? StringTable.GetString841() : StringTable.CachedString371();
+            System.Console.WriteLine(StringTable.GetString843() + gen.ToString().PadRight(3)
+                + StringTable.GetString844() + bestFit.ToString(StringTable.GetString380()).PadLeft(20)
+                + StringTable.GetString845() + blocks
+                + StringTable.GetString846() + remZ.ToString(StringTable.GetString375()).PadLeft(5)
+                + StringTable.GetString847() + volYield.ToString(StringTable.CachedString104()).PadLeft(6)
+                + StringTable.GetString848() + maxX.ToString(StringTable.GetString380()).PadLeft(5)
+                + StringTable.GetString849() + mutRate.ToString(StringTable.CachedString118())
+                + StringTable.GetString850() + overflowIdx.ToString().PadRight(2)
+                + StringTable.GetString851() + colorCode + StringTable.CachedString218() + action);
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace NESTINGTOOL.Analytics
         {
             try
             {
-                string entry = System.DateTime.Now.ToString(StringTable.CachedString830()) + StringTable.CachedString325() + iteration
+                string entry = System.DateTime.Now.ToString(StringTable.GetString830()) + StringTable.CachedString325() + iteration
                     + StringTable.CachedString325() + temp.ToString(StringTable.CachedString363())
                     + StringTable.CachedString325() + currentEnergy.ToString(StringTable.CachedString363())
                     + StringTable.CachedString325() + bestEnergy.ToString(StringTable.CachedString363())
@@ -116,15 +116,15 @@ namespace NESTINGTOOL.Analytics
                 // cannot leave the console tinted.
                 try
                 {
-                    if (result.Contains(StringTable.CachedString852())) System.Console.ForegroundColor = System.ConsoleColor.Green;
-                    else if (result.Contains(StringTable.CachedString853())) System.Console.ForegroundColor = System.ConsoleColor.Cyan;
+                    if (result.Contains(StringTable.GetString852())) System.Console.ForegroundColor = System.ConsoleColor.Green;
+                    else if (result.Contains(StringTable.GetString853())) System.Console.ForegroundColor = System.ConsoleColor.Cyan;
 
-                    System.Console.WriteLine(StringTable.CachedString854() + iteration.ToString().PadRight(4)
-                        + StringTable.CachedString855() + temp.ToString(StringTable.CachedString118()).PadLeft(6)
-                        + StringTable.CachedString856() + currentEnergy.ToString(StringTable.CachedString118()).PadLeft(10)
-                        + StringTable.CachedString857() + bestEnergy.ToString(StringTable.CachedString118()).PadLeft(10)
-                        + StringTable.CachedString858() + delta.ToString(StringTable.CachedString118()).PadLeft(8)
-                        + StringTable.CachedString859() + result);
+                    System.Console.WriteLine(StringTable.GetString854() + iteration.ToString().PadRight(4)
+                        + StringTable.GetString855() + temp.ToString(StringTable.CachedString118()).PadLeft(6)
+                        + StringTable.GetString856() + currentEnergy.ToString(StringTable.CachedString118()).PadLeft(10)
+                        + StringTable.GetString857() + bestEnergy.ToString(StringTable.CachedString118()).PadLeft(10)
+                        + StringTable.GetString858() + delta.ToString(StringTable.CachedString118()).PadLeft(8)
+                        + StringTable.GetString859() + result);
                 }
                 finally
                 {
@@ -137,8 +137,8 @@ namespace NESTINGTOOL.Analytics
         /// Paths are resolved once, against the executable's directory rather than the working
         /// directory.
         /// </summary>
-        private static string primaryLogPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, StringTable.CachedString860());
-        private static string hybridLogPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, StringTable.CachedString861());
-        private static string saLogPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, StringTable.CachedString862());
+        private static string primaryLogPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString860());
+        private static string hybridLogPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString861());
+        private static string saLogPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString862());
     }
 }

@@ -158,7 +158,7 @@ namespace NESTINGTOOL.Core
                 // Unplaced count sums copies, not entries: one warning for a part with 3 copies
                 // adds 3.
                 result.UnplacedCount = coverageValidation.InactiveItems()
-                    .Where(static i => i.Id() == "UNPLACED_PART")
+                    .Where(static i => i.Id == StringTable.GetString809())
                     .Sum(static i => i.Copies());
 
                 // Zero blocks is logged only as a warning and leaves ErrorMessage unset, though
@@ -175,7 +175,7 @@ namespace NESTINGTOOL.Core
                     AppLogger.LogError($"[LOGIC] {logicName}: nəticə qəbul edilmədi "
                         + $"({coverageValidation.ActiveCount()} xəta, {coverageValidation.InactiveCount()} xəbərdarlıq).");
                     foreach (BlockEntry failure in coverageValidation.Items())
-                        if (failure.IsActive())
+                        if (failure.IsActive)
                             AppLogger.LogError(failure.Describe());
                         else
                             AppLogger.LogWarning(failure.Describe());

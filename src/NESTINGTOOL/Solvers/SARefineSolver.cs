@@ -6,7 +6,6 @@
 // ============================================================================
 
 using NESTINGTOOL.Algorithms;
-using NESTINGTOOL.Common;
 using NESTINGTOOL.Models;
 using NESTINGTOOL.Core;
 using NESTINGTOOL.Solvers.GeneticAlgorithm;

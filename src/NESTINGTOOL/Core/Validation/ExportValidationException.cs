@@ -44,7 +44,7 @@ namespace NESTINGTOOL.Core.Validation
             // validation itself.
             var count = validation?.ActiveCount() ?? 0;
 
-            return $"{StringTable.CachedString653()}{StringTable.CachedString654()}{operation}{StringTable.CachedString655()}{logics}{StringTable.CachedString656()}{count}{StringTable.CachedString657()}";
+            return $"{StringTable.GetString653()}{StringTable.GetString654()}{operation}{StringTable.GetString655()}{logics}{StringTable.GetString656()}{count}{StringTable.GetString657()}";
         }
 
         /// <summary>
@@ -54,22 +54,22 @@ namespace NESTINGTOOL.Core.Validation
         public string BuildUserMessage(int maxItems = 5)
         {
             var sb = new StringBuilder();
-            sb.AppendLine(StringTable.CachedString658());
-            sb.AppendLine(StringTable.CachedString659());
+            sb.AppendLine(StringTable.GetString658());
+            sb.AppendLine(StringTable.GetString659());
             sb.AppendLine();
-            sb.AppendLine(StringTable.CachedString660() + (AffectedLogics.Count > 0 ? string.Join(StringTable.CachedString54(), AffectedLogics) : StringTable.CachedString99()));
-            sb.AppendLine(StringTable.CachedString661() + Validation.ActiveCount() + StringTable.CachedString628());
+            sb.AppendLine(StringTable.GetString660() + (AffectedLogics.Count > 0 ? string.Join(StringTable.CachedString54(), AffectedLogics) : StringTable.CachedString99()));
+            sb.AppendLine(StringTable.GetString661() + Validation.ActiveCount() + StringTable.GetString628());
             sb.AppendLine();
 
             var compact = Validation.Summarize(maxItems);
             if (!string.IsNullOrEmpty(compact))
             {
-                sb.AppendLine(StringTable.CachedString662());
+                sb.AppendLine(StringTable.GetString662());
                 sb.AppendLine(compact);
                 sb.AppendLine();
             }
 
-            sb.Append(StringTable.CachedString663());
+            sb.Append(StringTable.GetString663());
             return sb.ToString();
         }
 

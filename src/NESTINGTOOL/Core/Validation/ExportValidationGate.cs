@@ -64,9 +64,9 @@ namespace NESTINGTOOL.Core.Validation
                 var validation = LayoutValidator.Validate(result, result.ValidationContext);
                 // Unplaced pieces are inactive entries with a fixed id; each line gives the result
                 // label and its copy count, e.g. two entries of 3 and 1 copies make a total of 4.
-                foreach (var issue in validation.InactiveItems().Where(i => i.Id() == StringTable.CachedString809()))
+                foreach (var issue in validation.InactiveItems().Where(i => i.Id == StringTable.GetString809()))
                 {
-                    sb.AppendLine($"{StringTable.CachedString664()}{Label(result)}{StringTable.CachedString665()}{issue.Copies()}{StringTable.CachedString450()}");
+                    sb.AppendLine($"{StringTable.GetString664()}{Label(result)}{StringTable.GetString665()}{issue.Copies()}{StringTable.GetString450()}");
                     total += issue.Copies();
                 }
             }
@@ -76,7 +76,7 @@ namespace NESTINGTOOL.Core.Validation
                 return null;
             }
 
-            return $"{StringTable.CachedString666()}{sb.ToString()}{StringTable.CachedString667()}";
+            return $"{StringTable.GetString666()}{sb.ToString()}{StringTable.GetString667()}";
         }
         private static void Gate(
             IEnumerable<LogicResult> results,
@@ -101,9 +101,9 @@ namespace NESTINGTOOL.Core.Validation
                     // A null result cannot be validated, so it becomes one blocking entry and
                     // still counts toward the failure.
                     validation = Single(new BlockEntry(
-                        StringTable.CachedString668(),
+                        StringTable.GetString668(),
                         ToggleState.On,
-                        StringTable.CachedString669(),
+                        StringTable.GetString669(),
                         null,
                         null,
                         null,
@@ -125,9 +125,9 @@ namespace NESTINGTOOL.Core.Validation
                     if (result.ValidationContext == null)
                     {
                         validation = Single(new BlockEntry(
-                            StringTable.CachedString670(),
+                            StringTable.GetString670(),
                             ToggleState.On,
-                            StringTable.CachedString671(),
+                            StringTable.GetString671(),
                             result.LogicCode,
                             null,
                             null,
@@ -138,9 +138,9 @@ namespace NESTINGTOOL.Core.Validation
                     else if (result.Blocks != null && result.Blocks.Count > 0 && result.Analysis == null)
                     {
                         validation = Single(new BlockEntry(
-                            StringTable.CachedString672(),
+                            StringTable.GetString672(),
                             ToggleState.On,
-                            StringTable.CachedString673(),
+                            StringTable.GetString673(),
                             result.LogicCode,
                             null,
                             null,
@@ -162,10 +162,10 @@ namespace NESTINGTOOL.Core.Validation
                             var failsafe = new[]
                             {
                                 new BlockEntry(
-                                    StringTable.CachedString674(),
+                                    StringTable.GetString674(),
                                     ToggleState.On,
-                                    $"{StringTable.CachedString675()}{result.UnplacedCount}{StringTable.CachedString676()}{aaaUnplaced}{StringTable.CachedString677()}" +
-                                        StringTable.CachedString678(),
+                                    $"{StringTable.GetString675()}{result.UnplacedCount}{StringTable.GetString676()}{aaaUnplaced}{StringTable.GetString677()}" +
+                                        StringTable.GetString678(),
                                     result.LogicCode,
                                     null,
                                     null,
@@ -182,13 +182,13 @@ namespace NESTINGTOOL.Core.Validation
                 {
                     // Active entries block and are always logged as errors; inactive ones are
                     // logged as warnings only when exporting.
-                    if (issue.IsActive())
+                    if (issue.IsActive)
                     {
-                        AppLogger.LogError(StringTable.CachedString679() + operationLabel + StringTable.CachedString680() + issue.Describe());
+                        AppLogger.LogError(StringTable.GetString679() + operationLabel + StringTable.GetString680() + issue.Describe());
                     }
                     else if (logWarnings)
                     {
-                        AppLogger.LogWarning(StringTable.CachedString679() + operationLabel + StringTable.CachedString680() + issue.Describe());
+                        AppLogger.LogWarning(StringTable.GetString679() + operationLabel + StringTable.GetString680() + issue.Describe());
                     }
                 }
 
@@ -215,7 +215,7 @@ namespace NESTINGTOOL.Core.Validation
                 return;
             }
 
-            AppLogger.LogError($"{StringTable.CachedString679()}{operationLabel}{StringTable.CachedString681()}{StringTable.CachedString682()}{combined.ActiveCount()}{StringTable.CachedString657()}");
+            AppLogger.LogError($"{StringTable.GetString679()}{operationLabel}{StringTable.GetString681()}{StringTable.GetString682()}{combined.ActiveCount()}{StringTable.GetString657()}");
             throw new ExportValidationException(operationLabel, badLogics, combined);
         }
 
@@ -231,7 +231,7 @@ namespace NESTINGTOOL.Core.Validation
             }
 
             return validation.InactiveItems()
-                .Where(i => i.Id() == StringTable.CachedString809())
+                .Where(i => i.Id == StringTable.GetString809())
                 .Sum(i => i.Copies());
         }
 

@@ -1,0 +1,6 @@
+namespace NESTINGTOOL.Core;
+
+public static class AppInfo
+{
+    public const string DisplayName = "NestingTool";
+}
