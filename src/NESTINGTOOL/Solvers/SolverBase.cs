@@ -583,4 +583,99 @@ public abstract class SolverBase
             block.TotalPartCount = block.Layers.Sum(l => l.Placements?.Count ?? 0);
         }
     }
+
+    /// <summary>
+    /// 按指定零件顺序生成布局图层方案
+    /// 【纯粹排序映射】— 不包含去重/回收/重选
+    /// </summary>
+    protected (List<LayoutBlock> blocks, int totalUnplaced) GenerateBlocksForOrder(
+        int[] order, List<PartItem> originalParts, IPackingAlgorithm algo)
+    {
+        // 按照给定排列克隆零件
+        var workingParts = new List<PartItem>(order.Length);
+        foreach (var idx in order)
+        {
+            // Order entries index into originalParts, so each must be a valid index; a duplicate
+            // index would clone that part twice.
+            var clone = originalParts[idx].Clone();
+            clone.IsPlaced = false;
+            workingParts.Add(clone);
+        }
+        
+        // 设置动态间距
+        algo.SetDynamicGapThreshold(workingParts);
+        
+        var layers = new List<LayoutLayer>();
+        int layerIdx = 0;
+        int scanIdx = 0;
+
+        // 纯粹逐个零件独立排序输出，保障质量
+        while (scanIdx < workingParts.Count)
+        {
+            // Parts already placed by an earlier layer's scan or gap fill are skipped as layer
+            // starters.
+            if (workingParts[scanIdx].IsPlaced)
+            {
+                scanIdx++;
+                continue;
+            }
+
+            layerIdx++;
+            var workLayer = new LayoutLayer { LayerID = $"BLOCK-SA-{layerIdx}", LayerNo = layerIdx };
+            algo.InitializeLayer(workLayer);
+
+            var part = workingParts[scanIdx];
+            // Each layer starts from the first free part in order, and that part sets the layer's
+            // thickness.
+            if (algo.TryPlacePart(part, workLayer, out var pl, 1))
+            {
+                pl.OriginalIndex = part.OriginalIndex;
+                pl.PlacementNo = 1;
+                pl.ActualThickness = part.Thickness;
+                algo.PlacePart(workLayer, pl);
+                workLayer.Thickness = part.Thickness;
+                part.IsPlaced = true;
+            }
+            else
+            {
+                // A starter that does not fit on an empty sheet is left unplaced and counted in
+                // the unplaced total.
+                scanIdx++;
+                continue;
+            }
+
+            // 在当前图层中按次序扫描并放置其他零件 (同厚度优先排队摆放)
+            int cursor = 2;
+            for (int j = scanIdx + 1; j < workingParts.Count; j++)
+            {
+                var testPart = workingParts[j];
+                // Only parts no thicker than the starter may join the layer, so its thickness
+                // stays fixed.
+                if (testPart.IsPlaced || testPart.Thickness > workLayer.Thickness) continue;
+
+                if (algo.TryPlacePart(testPart, workLayer, out var placement, cursor))
+                {
+                    placement.OriginalIndex = testPart.OriginalIndex;
+                    placement.PlacementNo = cursor++;
+                    placement.ActualThickness = testPart.Thickness;
+                    algo.PlacePart(workLayer, placement);
+                    testPart.IsPlaced = true;
+                }
+            }
+
+            // Gap filling receives the whole list, including placed parts.
+            algo.TryToFillGaps(workingParts, workLayer);
+            workLayer.RecalculateVolumeStats(AppConstants.MATERIAL_TOTAL_AREA);
+            layers.Add(workLayer);
+
+            // Starter parts are tried in order. Only parts that end up placed in some layer are
+            // skipped later.
+            scanIdx++;  // 移进下一个起始边界
+        }
+
+        // This count feeds the unplaced penalty in RunSa.
+        int unplacedCount = workingParts.Count(p => !p.IsPlaced);
+        var blocks = CombineLayersToBlocks(layers);
+        return (blocks, unplacedCount);
+    }
 }
