@@ -1,3 +1,4 @@
+using App.Text;
 using BlockSupport;
 using NESTINGTOOL.Models;
 using NESTINGTOOL.Analytics;

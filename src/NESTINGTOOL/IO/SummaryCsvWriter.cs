@@ -140,7 +140,7 @@ internal static class SummaryCsvWriter
         ]);
     }
 
-    private static string EscapeCsvField(
+    internal static string EscapeCsvField(
         string value
     )
     {
