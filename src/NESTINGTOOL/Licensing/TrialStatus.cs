@@ -14,3 +14,8 @@ internal enum TrialStatus
     Tampered,
     ClockRollback,
 }
+
+/// <summary>
+/// The trial's state at this run; DaysLeft counts from today to the trial's last day.
+/// </summary>
+internal sealed record TrialResult(TrialStatus Status, int DaysLeft);
