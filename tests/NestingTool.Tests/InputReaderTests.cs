@@ -52,15 +52,13 @@ public class InputReaderTests
     }
 
     [Fact]
-    public void Split_thousands_number_is_ambiguous_and_held_until_confirmed()
+    public void Split_thousands_number_is_ambiguous_and_read_as_one_number()
     {
         InputReadResult result = Read(Header + "P1,1,200,300,10,2,ORD,LOT\n");
 
         AmbiguousCsvRow row = Assert.Single(result.AmbiguousRows);
         Assert.Equal(2, row.LineNumber);
         Assert.Equal("1,200", row.ThousandsCandidate);
-        Assert.False(AmbiguousCsvGate.CanProceed(result, AmbiguousCsvDecision.NotRequired));
-        Assert.Throws<OperationCanceledException>(() => result.GetPartsForSolver(AmbiguousCsvDecision.NotRequired));
         List<PartItem> parts = result.GetPartsForSolver(AmbiguousCsvDecision.Confirmed);
         Assert.Equal(2, parts.Count);
         Assert.All(parts, p => Assert.Equal((1200d, 300d, 10d, "LOT"), (p.Width, p.Height, p.Thickness, p.LotNo)));

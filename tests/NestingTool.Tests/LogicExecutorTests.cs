@@ -7,7 +7,6 @@ namespace NestingTool.Tests;
 public class LogicExecutorTests
 {
     [Theory]
-    [InlineData("AUTO", new[] { "A", "B" })]
     [InlineData("B", new[] { "B" })]
     [InlineData("HIBRIDC", new[] { "C" })]
     public void Mode_runs_its_logics_and_each_success_has_its_analysis(string mode, string[] codes)

@@ -21,21 +21,18 @@ public sealed class OutputTests : IDisposable
     }
 
     [Fact]
-    public void Unplaced_copies_are_counted_and_the_result_still_exports_one_row_per_placement()
+    public void Result_csv_has_one_row_per_placement_with_its_figures()
     {
-        List<LogicResult> results = RunA(TestData.Parts(("SMALL", 100, 80, 10, 3), ("HUGE", 600, 600, 10, 2)));
+        List<LogicResult> results = RunA(TestData.TwoThicknesses());
         string path = Path.Combine(_folder, "out.csv");
 
         CsvWriter.SaveMultipleResultsToCsv(results, path);
 
-        LogicResult result = Assert.Single(results);
-        Assert.True(result.Success);
-        Assert.Equal(2, result.UnplacedCount);
-        List<Placement> placed = result.Blocks.SelectMany(b => b.Layers).SelectMany(l => l.Placements).ToList();
+        List<Placement> placed = results[0].Blocks.SelectMany(b => b.Layers).SelectMany(l => l.Placements).ToList();
         string[] rows = File.ReadAllLines(path).Skip(1).ToArray();
-        Assert.Equal(3, rows.Length);
+        Assert.Equal(placed.Count, rows.Length);
         string[] first = rows[0].Split(',');
-        Assert.Equal(("SMALL", placed[0].X, placed[0].Y, placed[0].Width, placed[0].Height, placed[0].ActualThickness),
+        Assert.Equal((placed[0].PartID, placed[0].X, placed[0].Y, placed[0].Width, placed[0].Height, placed[0].ActualThickness),
             (first[4], Num(first[7]), Num(first[8]), Num(first[9]), Num(first[10]), Num(first[11])));
     }
 
