@@ -2,6 +2,7 @@ using BlockSupport;
 using NESTINGTOOL.Core;
 using NESTINGTOOL.Models;
 using NESTINGTOOL.Solvers;
+using NESTINGTOOL.Solvers.GeneticAlgorithm;
 using Xunit;
 
 namespace NestingTool.Tests;
@@ -39,5 +40,24 @@ public class NestingOptimizerTests
 
         Assert.ThrowsAny<OperationCanceledException>(() =>
             optimizer.Optimize(TestData.TwoThicknesses(), new CancellationToken(canceled: true)));
+    }
+
+    [Fact]
+    public void Refine_searches_from_an_ordinary_starting_temperature()
+    {
+        NestingSettings settings = TestData.SmallSheet();
+        settings.PopulationSize = 2;
+        settings.MaxGenerations = 1;
+        settings.InitialTemp = 1000;
+        NestingContext.SetContext(settings);
+        List<PartItem> parts = TestData.TwoThicknesses();
+        GeneticSolver.GAResult start = new GeneticSolver(seed: 3).Solve(parts);
+
+        GeneticSolver.GAResult refined = new SARefineSolver(seed: 3).Refine(parts, start);
+
+        Assert.True(refined.Fitness > start.Fitness + 1.0);
+        BlockCollection validation = LayoutValidator.Validate(
+            new LogicResult { LogicCode = "C", Blocks = refined.Blocks }, NestingInput.Create(parts, settings));
+        Assert.Empty(validation.Items());
     }
 }

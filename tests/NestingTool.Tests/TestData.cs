@@ -20,7 +20,6 @@ internal static class TestData
         MaxGenerations = 4,
         EliteCount = 1,
         EarlyStopStagnation = 4,
-        InitialTemp = 200000,
         CoolingRate = 0.5,
         Phase2TimeoutMs = 2000,
     };

@@ -255,7 +255,7 @@ namespace NESTINGTOOL.Core
 
             // Substring match means any name containing "HIBRIDA" maps to A; HIBRIDA is checked
             // before HIBRIDB.
-            string upper = internalName.ToUpperInvariant();
+            string upper = internalName.Trim().ToUpperInvariant();
             
             if (upper.Contains("HIBRIDA") || upper == "A")
                 return "A";

@@ -24,9 +24,9 @@ public class NestingSettings
     public double MutationRate { get; set; } = 0.3;
     public int EarlyStopStagnation { get; set; } = 30;
 
-    // Simulated annealing (Hibrid C, second phase): it anneals while the temperature is above
-    // SARefineSolver's 100000, so the start lies above that; the phase ends at Phase2TimeoutMs.
-    public double InitialTemp { get; set; } = 1000000;
+    // Simulated annealing (Hibrid C, second phase): it cools from InitialTemp, SARefineSolver's
+    // own default, until the temperature falls to 1 or Phase2TimeoutMs has passed.
+    public double InitialTemp { get; set; } = 100000;
     public double CoolingRate { get; set; } = 0.95;
     public int Phase2TimeoutMs { get; set; } = 5000;
 

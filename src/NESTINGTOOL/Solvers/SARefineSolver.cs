@@ -20,10 +20,11 @@ namespace NESTINGTOOL.Solvers;
 public class SARefineSolver : SolverBase
 {
     /// <summary>
-    /// This constant is compared against the current temperature in the loop condition in RunSa.
-    /// The starting temperature itself comes from NestingContext.
+    /// This constant is not read in the code shown: the starting temperature comes from
+    /// NestingContext, whose default is this value.
     /// </summary>
     private const double INITIAL_TEMP = 100000.0;   // 初始退火温度
+    private const double FINAL_TEMP = 1.0;          // 终止退火温度
     private const int ITERATIONS_PER_TEMP = 50;     // 每个温度等级的迭代次数
     private const double COOLING_RATE = 0.50;       // 冷却系数 (每次降温乘 0.5)
     /// <summary>
@@ -158,9 +159,9 @@ public class SARefineSolver : SolverBase
         // never cool.
         double alpha = Math.Clamp(CurrentCoolingRate, 0.5, 0.9999); // 冷却系数，防止死锁
 
-        // The loop runs only while the temperature is above INITIAL_TEMP, and each round
-        // multiplies it by alpha.
-        while (T > INITIAL_TEMP)
+        // The loop runs while the temperature is above FINAL_TEMP, and each round multiplies it
+        // by alpha.
+        while (T > FINAL_TEMP)
         {
             // 检查取消请求 (超时或用户取消)
             if (ct.IsCancellationRequested || (deadline > 0 && System.Diagnostics.Stopwatch.GetTimestamp() >= deadline)) break;
