@@ -1,6 +1,3 @@
-using System.Text.Json;
-using Standard.Licensing;
-
 namespace BlockSupport;
 
 internal enum SortOrder
