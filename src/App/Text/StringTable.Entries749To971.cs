@@ -2195,7 +2195,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string JN()
+	public static string GetString964()
 	{
 		string text = CachedStrings[964];
 		if (text == null)
@@ -2205,7 +2205,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string Jn()
+	public static string GetString965()
 	{
 		string text = CachedStrings[965];
 		if (text == null)
@@ -2215,7 +2215,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string iD()
+	public static string GetString966()
 	{
 		string text = CachedStrings[966];
 		if (text == null)
@@ -2225,7 +2225,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string id()
+	public static string GetString967()
 	{
 		string text = CachedStrings[967];
 		if (text == null)
@@ -2235,7 +2235,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string iE()
+	public static string GetString968()
 	{
 		string text = CachedStrings[968];
 		if (text == null)
@@ -2245,7 +2245,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string ie()
+	public static string GetString969()
 	{
 		string text = CachedStrings[969];
 		if (text == null)
@@ -2255,7 +2255,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string iF()
+	public static string GetString970()
 	{
 		string text = CachedStrings[970];
 		if (text == null)
@@ -2265,7 +2265,7 @@ internal partial class StringTable
 		return text;
 	}
 
-	public static string @if()
+	public static string GetString971()
 	{
 		string text = CachedStrings[971];
 		if (text == null)

@@ -212,7 +212,7 @@ namespace NESTINGTOOL.Algorithms
                     Height = bestInternal.Height,
                     IsRotated = bestInternal.IsRotated,
                     ActualThickness = part.Thickness,
-                    Algorithm = StringTable.JN(),
+                    Algorithm = StringTable.GetString964(),
                     OrderNo = part.OrderNo,
                     LotNo = part.LotNo
                 };
@@ -324,7 +324,7 @@ namespace NESTINGTOOL.Algorithms
                     if (bestIndex >= 0 && bestFitPlacement != null)
                     {
                         bestFitPlacement.ActualThickness = parts[bestIndex].Thickness;
-                        bestFitPlacement.Algorithm = StringTable.Jn();
+                        bestFitPlacement.Algorithm = StringTable.GetString965();
                         bestFitPlacement.OriginalIndex = parts[bestIndex].OriginalIndex;
                         // PlacementNo is set here only; placements made through TryPlacePart leave
                         // it to the caller.

@@ -26,7 +26,7 @@ namespace NESTINGTOOL.Solvers
 
         protected override string GetBlockIDPrefix()
         {
-            return StringTable.iD();
+            return StringTable.GetString966();
         }
 
         public override List<LayoutBlock> Execute(List<PartItem> inputParts)
@@ -107,7 +107,7 @@ namespace NESTINGTOOL.Solvers
                 num2++;
                 LayoutLayer layoutLayer = new LayoutLayer
                 {
-                    LayerID = StringTable.id() + num2 + StringTable.iE()
+                    LayerID = StringTable.GetString967() + num2 + StringTable.GetString968()
                 };
                 LayoutLayer layer = layoutLayer;
                 Algo.InitializeLayer(layer);
@@ -174,7 +174,7 @@ namespace NESTINGTOOL.Solvers
                     // Placements made by gap filling without an algorithm tag get a default tag.
                     if (string.IsNullOrEmpty(placement.Algorithm))
                     {
-                        placement.Algorithm = StringTable.ie();
+                        placement.Algorithm = StringTable.GetString969();
                     }
                 }
 
@@ -209,7 +209,7 @@ namespace NESTINGTOOL.Solvers
                 if (Algo.TryPlacePart(sortedParts[i], layer, out placement, num3))
                 {
                     placement.ActualThickness = sortedParts[i].Thickness;
-                    placement.Algorithm = StringTable.iF();
+                    placement.Algorithm = StringTable.GetString970();
                     placement.PlacementNo = num + 1;
                     Algo.PlacePart(layer, placement);
                     sortedParts[i].IsPlaced = true;
@@ -267,7 +267,7 @@ namespace NESTINGTOOL.Solvers
                 if (Algo.TryPlacePart(partItem, layer, out placement, levels))
                 {
                     placement.ActualThickness = partItem.Thickness;
-                    placement.Algorithm = StringTable.@if();
+                    placement.Algorithm = StringTable.GetString971();
                     Algo.PlacePart(layer, placement);
                     partItem.IsPlaced = true;
                     num++;
