@@ -5,7 +5,9 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using App.Text;
+using NESTINGTOOL.Analytics;
 using NESTINGTOOL.Core;
+using NESTINGTOOL.Core.Validation;
 using NESTINGTOOL.IO;
 using NESTINGTOOL.Licensing;
 using NESTINGTOOL.Models;
@@ -35,23 +37,22 @@ internal class Program
         // that .NET does not ship by default. The output encoding is later taken from the input
         // reader.
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-        global::NESTINGTOOL.Analytics.OptimizationRecorder.Initialize();
+        OptimizationRecorder.Initialize();
         string inputPath = StringTable.CachedString1();
         string outputPath = StringTable.CachedString2();
         string licenseKey = StringTable.CachedString3();
         bool warnOnInvalidResults = false;
         bool warnOnSkippedParts = false;
         bool confirmAmbiguousCsv = false;
-        List<string> list = new List<string>();
-        string[] array = args;
-        foreach (string text in array)
+        List<string> positionalArgs = new List<string>();
+        foreach (string arg in args)
         {
             // Only arguments starting with the option prefix are treated as switches, compared
             // case-insensitively after lowering. Everything else is positional, in the order
             // input, output, licence key.
-            if (text != null && text.StartsWith(StringTable.CachedString4(), StringComparison.Ordinal))
+            if (arg != null && arg.StartsWith(StringTable.CachedString4(), StringComparison.Ordinal))
             {
-                string option = text.ToLowerInvariant();
+                string option = arg.ToLowerInvariant();
                 if (option == StringTable.CachedString5())
                 {
                     warnOnInvalidResults = true;
@@ -88,27 +89,27 @@ internal class Program
                 {
                     // An unknown switch is only warned about and the run continues. It is not
                     // added to the positional list.
-                    AppLogger.LogWarning(StringTable.CachedString13() + text);
+                    AppLogger.LogWarning(StringTable.CachedString13() + arg);
                 }
             }
             else
             {
-                list.Add(text);
+                positionalArgs.Add(arg);
             }
         }
         // Extra positional arguments beyond the third are ignored. Missing ones keep their
         // defaults.
-        if (list.Count >= 1)
+        if (positionalArgs.Count >= 1)
         {
-            inputPath = list[0];
+            inputPath = positionalArgs[0];
         }
-        if (list.Count >= 2)
+        if (positionalArgs.Count >= 2)
         {
-            outputPath = list[1];
+            outputPath = positionalArgs[1];
         }
-        if (list.Count >= 3)
+        if (positionalArgs.Count >= 3)
         {
-            licenseKey = list[2];
+            licenseKey = positionalArgs[2];
         }
         // Decorated console output is shown only on an interactive console, so redirected output
         // stays plain log text.
@@ -138,13 +139,13 @@ internal class Program
         }
         // The nesting setup file is looked up next to the executable, not in the working
         // directory. If it is missing or fails to load, the run stops with exit code 1.
-        string text2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.CachedString25());
-        if (File.Exists(text2))
+        string settingsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.CachedString25());
+        if (File.Exists(settingsPath))
         {
             try
             {
-                NestingContext.SetContext(NestingContext.LoadFromJson(text2));
-                AppLogger.LogInfo(StringTable.CachedString26() + text2);
+                NestingContext.SetContext(NestingContext.LoadFromJson(settingsPath));
+                AppLogger.LogInfo(StringTable.CachedString26() + settingsPath);
             }
             catch (Exception ex)
             {
@@ -155,7 +156,7 @@ internal class Program
         }
         else
         {
-            AppLogger.LogError(StringTable.CachedString28() + text2);
+            AppLogger.LogError(StringTable.CachedString28() + settingsPath);
             AppLogger.LogError(StringTable.CachedString29());
             Environment.ExitCode = 1;
             return;
@@ -227,14 +228,14 @@ internal class Program
                 AppLogger.LogInfo(StringTable.CachedString40());
             }
         }
-        catch (RunAbortedException ex2)
+        catch (RunAbortedException ex)
         {
-            AppLogger.LogError(ex2.Message);
+            AppLogger.LogError(ex.Message);
             Environment.ExitCode = 1;
         }
-        catch (global::NESTINGTOOL.Core.Validation.ExportValidationException ex3)
+        catch (ExportValidationException ex)
         {
-            AppLogger.LogError(ex3.Message);
+            AppLogger.LogError(ex.Message);
             AppLogger.LogError(StringTable.CachedString41());
             Environment.ExitCode = 1;
         }
@@ -243,26 +244,26 @@ internal class Program
             AppLogger.LogWarning(StringTable.CachedString42());
             Environment.ExitCode = 1;
         }
-        catch (InvalidDataException ex4)
+        catch (InvalidDataException ex)
         {
-            AppLogger.LogError(StringTable.CachedString43() + ex4.Message);
+            AppLogger.LogError(StringTable.CachedString43() + ex.Message);
             AppLogger.LogError(StringTable.CachedString44());
             Environment.ExitCode = 1;
         }
-        catch (UnauthorizedAccessException ex5)
+        catch (UnauthorizedAccessException ex)
         {
-            AppLogger.LogError(StringTable.CachedString45() + ex5.Message);
+            AppLogger.LogError(StringTable.CachedString45() + ex.Message);
             Environment.ExitCode = 1;
         }
-        catch (IOException ex6)
+        catch (IOException ex)
         {
-            AppLogger.LogError(StringTable.CachedString46() + ex6.Message);
+            AppLogger.LogError(StringTable.CachedString46() + ex.Message);
             Environment.ExitCode = 1;
         }
-        catch (Exception ex7)
+        catch (Exception ex)
         {
-            AppLogger.LogError(StringTable.CachedString47() + ex7.Message);
-            AppLogger.LogError(StringTable.CachedString48() + ex7.StackTrace);
+            AppLogger.LogError(StringTable.CachedString47() + ex.Message);
+            AppLogger.LogError(StringTable.CachedString48() + ex.StackTrace);
             Environment.ExitCode = 1;
         }
     }
@@ -283,37 +284,37 @@ internal class Program
         // Skipped parts are counted by quantity, not by row, and passed to the executor so results
         // can report input-skipped counts. Null is counted as zero.
         int bypassedParts = ((skippedParts != null) ? skippedParts.Sum((SkippedPart p) => p.Quantity) : 0);
-        List<LogicResult> list = LogicExecutor.ExecuteWithResult(parts, licenseCode, default(CancellationToken), null, bypassedParts);
-        WarnOrThrowInvalidResults(list, warnOnInvalidResults);
+        List<LogicResult> results = LogicExecutor.ExecuteWithResult(parts, licenseCode, default(CancellationToken), null, bypassedParts);
+        WarnOrThrowInvalidResults(results, warnOnInvalidResults);
         // A failure writing the main result file is allowed to propagate and abort the run.
         // Summary and debug files are best effort and only produce warnings.
-        CsvWriter.SaveMultipleResultsToCsv(list, outputPath, outputEncoding);
+        CsvWriter.SaveMultipleResultsToCsv(results, outputPath, outputEncoding);
         try
         {
-            SummaryCsvWriter.Save(list, outputPath, outputEncoding);
+            SummaryCsvWriter.Save(results, outputPath, outputEncoding);
         }
         catch (IOException ex)
         {
             AppLogger.LogWarning(StringTable.CachedString49() + ex.Message);
         }
-        catch (UnauthorizedAccessException ex2)
+        catch (UnauthorizedAccessException ex)
         {
-            AppLogger.LogWarning(StringTable.CachedString49() + ex2.Message);
+            AppLogger.LogWarning(StringTable.CachedString49() + ex.Message);
         }
         try
         {
-            DebugDataExporter.Export(list, outputPath, outputEncoding);
+            DebugDataExporter.Export(results, outputPath, outputEncoding);
         }
-        catch (AggregateException ex3)
+        catch (AggregateException ex)
         {
             // Each inner exception of the debug export is reported separately, so one failed debug
             // file does not hide the others.
-            foreach (Exception innerException in ex3.InnerExceptions)
+            foreach (Exception innerException in ex.InnerExceptions)
             {
                 AppLogger.LogWarning(StringTable.CachedString50() + innerException.Message);
             }
         }
-        return list;
+        return results;
     }
 
     /// <summary>
@@ -342,20 +343,20 @@ internal class Program
     /// </summary>
     internal static void WarnOrThrowSkippedParts(List<SkippedPart> skippedParts, bool warnOnSkippedParts)
     {
-        int num = ((skippedParts != null) ? skippedParts.Sum((SkippedPart p) => p.Quantity) : 0);
-        if (num == 0)
+        int skippedQuantity = ((skippedParts != null) ? skippedParts.Sum((SkippedPart p) => p.Quantity) : 0);
+        if (skippedQuantity == 0)
         {
             return;
         }
-        List<string> value = skippedParts.GroupBy((SkippedPart p) => p.Reason).Select((IGrouping<string, SkippedPart> g) => g.Key + StringTable.CachedString179() + g.Sum((SkippedPart p) => p.Quantity) + StringTable.GetString863())
+        List<string> reasonLines = skippedParts.GroupBy((SkippedPart p) => p.Reason).Select((IGrouping<string, SkippedPart> g) => g.Key + StringTable.CachedString179() + g.Sum((SkippedPart p) => p.Quantity) + StringTable.GetString863())
             .ToList();
-        string text = StringTable.CachedString52() + num + StringTable.CachedString53() + string.Join(StringTable.CachedString54(), value) + StringTable.CachedString55() + StringTable.CachedString56();
+        string message = StringTable.CachedString52() + skippedQuantity + StringTable.CachedString53() + string.Join(StringTable.CachedString54(), reasonLines) + StringTable.CachedString55() + StringTable.CachedString56();
         if (warnOnSkippedParts)
         {
-            AppLogger.LogWarning(text);
+            AppLogger.LogWarning(message);
             return;
         }
-        throw new RunAbortedException(text + StringTable.CachedString57());
+        throw new RunAbortedException(message + StringTable.CachedString57());
     }
 
     /// <summary>
@@ -363,27 +364,27 @@ internal class Program
     /// matching Id are considered. The value used is the largest Copies count among them, not their
     /// sum, and it is zero when none match.
     /// </summary>
-    internal static void WarnOrThrowInvalidResults(List<LogicResult> list, bool warnOnInvalidResults)
+    internal static void WarnOrThrowInvalidResults(List<LogicResult> results, bool warnOnInvalidResults)
     {
-        if (list == null)
+        if (results == null)
         {
             return;
         }
-        int num = list.Where((LogicResult r) => r != null && r.Success && r.Validation != null).SelectMany((LogicResult r) => r.Validation.Items())
+        int unplacedCount = results.Where((LogicResult r) => r != null && r.Success && r.Validation != null).SelectMany((LogicResult r) => r.Validation.Items())
             .Where((BlockEntry e) => e.Id == StringTable.GetString809())
             .Select((BlockEntry e) => e.Copies())
             .DefaultIfEmpty(0)
             .Max();
-        if (num == 0)
+        if (unplacedCount == 0)
         {
             return;
         }
         if (warnOnInvalidResults)
         {
-            AppLogger.LogWarning(StringTable.CachedString58() + num + StringTable.CachedString59());
+            AppLogger.LogWarning(StringTable.CachedString58() + unplacedCount + StringTable.CachedString59());
             return;
         }
-        throw new RunAbortedException(StringTable.CachedString58() + num + StringTable.CachedString60() + StringTable.CachedString61());
+        throw new RunAbortedException(StringTable.CachedString58() + unplacedCount + StringTable.CachedString60() + StringTable.CachedString61());
     }
 
     private static void PrintHelp()
@@ -425,8 +426,8 @@ internal class Program
     {
         // The best-result marker depends on whether the console supports Unicode. The same marker
         // text is reused in the legend below the table.
-        string text = (AnsiConsole.Profile.Capabilities.Unicode ? StringTable.CachedString89() : StringTable.CachedString88());
-        int num = BestResultSelector.FindBestIndex(results);
+        string bestMarker = (AnsiConsole.Profile.Capabilities.Unicode ? StringTable.CachedString89() : StringTable.CachedString88());
+        int bestIndex = BestResultSelector.FindBestIndex(results);
         Table table = new Table().Border(TableBorder.Rounded).BorderColor(Color.Grey).AddColumn(new TableColumn(StringTable.CachedString90()).Centered())
             .AddColumn(StringTable.CachedString91())
             .AddColumn(new TableColumn(StringTable.CachedString92()).RightAligned())
@@ -437,7 +438,7 @@ internal class Program
         for (int i = 0; i < results.Count; i++)
         {
             LogicResult logicResult = results[i];
-            bool flag = i == num;
+            bool isBest = i == bestIndex;
             // A null result still gets a row of placeholders, so row positions keep matching
             // indexes in the results list and the best index.
             if (logicResult == null)
@@ -447,47 +448,47 @@ internal class Program
             }
             // Yield, block count and exclusion details are shown only for a successful result that
             // also has analysis data. Otherwise those cells show a status word or a placeholder.
-            bool flag2 = logicResult.Success && logicResult.Analysis != null;
-            string text2 = (flag ? (StringTable.CachedString100() + Markup.Escape(logicResult.LogicCode ?? StringTable.CachedString99()) + Markup.Escape(text) + StringTable.CachedString15()) : Markup.Escape(logicResult.LogicCode ?? StringTable.CachedString99()));
-            string text3 = (flag ? (StringTable.CachedString101() + Markup.Escape(logicResult.LogicName ?? StringTable.CachedString99()) + StringTable.CachedString15()) : Markup.Escape(logicResult.LogicName ?? StringTable.CachedString99()));
-            string text4;
-            if (!flag2)
+            bool hasAnalysis = logicResult.Success && logicResult.Analysis != null;
+            string codeCell = (isBest ? (StringTable.CachedString100() + Markup.Escape(logicResult.LogicCode ?? StringTable.CachedString99()) + Markup.Escape(bestMarker) + StringTable.CachedString15()) : Markup.Escape(logicResult.LogicCode ?? StringTable.CachedString99()));
+            string nameCell = (isBest ? (StringTable.CachedString101() + Markup.Escape(logicResult.LogicName ?? StringTable.CachedString99()) + StringTable.CachedString15()) : Markup.Escape(logicResult.LogicName ?? StringTable.CachedString99()));
+            string yieldCell;
+            if (!hasAnalysis)
             {
-                text4 = (logicResult.Success ? StringTable.CachedString103() : StringTable.CachedString102());
+                yieldCell = (logicResult.Success ? StringTable.CachedString103() : StringTable.CachedString102());
             }
-            else if (!flag)
+            else if (!isBest)
             {
-                text4 = logicResult.Analysis.WholeMaterialVolumeYield.ToString(StringTable.CachedString104());
+                yieldCell = logicResult.Analysis.WholeMaterialVolumeYield.ToString(StringTable.CachedString104());
             }
             else
             {
-                text4 = StringTable.CachedString100() + logicResult.Analysis.WholeMaterialVolumeYield.ToString(StringTable.CachedString104()) + StringTable.CachedString15();
+                yieldCell = StringTable.CachedString100() + logicResult.Analysis.WholeMaterialVolumeYield.ToString(StringTable.CachedString104()) + StringTable.CachedString15();
             }
-            string text5 = (flag2 ? logicResult.Analysis.ProcessingRegionVolumeYield.ToString(StringTable.CachedString104()) : StringTable.CachedString97());
-            string text6 = (flag2 ? (logicResult.Blocks?.Count ?? 0).ToString() : StringTable.CachedString97());
-            string text7;
-            if (flag2)
+            string regionYieldCell = (hasAnalysis ? logicResult.Analysis.ProcessingRegionVolumeYield.ToString(StringTable.CachedString104()) : StringTable.CachedString97());
+            string blockCountCell = (hasAnalysis ? (logicResult.Blocks?.Count ?? 0).ToString() : StringTable.CachedString97());
+            string exclusionCell;
+            if (hasAnalysis)
             {
                 if (!logicResult.IsPartialResult)
                 {
-                    text7 = StringTable.CachedString105();
+                    exclusionCell = StringTable.CachedString105();
                 }
                 else
                 {
-                    text7 = StringTable.CachedString106() + logicResult.TotalExcludedCount + StringTable.CachedString107() + logicResult.InputSkippedCount + StringTable.CachedString108() + logicResult.UnplacedCount + StringTable.CachedString39();
+                    exclusionCell = StringTable.CachedString106() + logicResult.TotalExcludedCount + StringTable.CachedString107() + logicResult.InputSkippedCount + StringTable.CachedString108() + logicResult.UnplacedCount + StringTable.CachedString39();
                 }
             }
             else
             {
-                text7 = StringTable.CachedString97();
+                exclusionCell = StringTable.CachedString97();
             }
-            string text8 = logicResult.ExecutionTimeMs.ToString(StringTable.CachedString35()) + StringTable.CachedString109();
-            table.AddRow(text2, text3, text4, text5, text6, text7, text8);
+            string timeCell = logicResult.ExecutionTimeMs.ToString(StringTable.CachedString35()) + StringTable.CachedString109();
+            table.AddRow(codeCell, nameCell, yieldCell, regionYieldCell, blockCountCell, exclusionCell, timeCell);
         }
         AnsiConsole.WriteLine();
         AnsiConsole.Write(new Rule(StringTable.CachedString110()).LeftJustified());
         AnsiConsole.Write(table);
-        AnsiConsole.MarkupLine(StringTable.CachedString111() + Markup.Escape(text.Trim()) + StringTable.CachedString112());
+        AnsiConsole.MarkupLine(StringTable.CachedString111() + Markup.Escape(bestMarker.Trim()) + StringTable.CachedString112());
         AnsiConsole.MarkupLine(StringTable.CachedString113() + Markup.Escape(outputPath) + StringTable.CachedString15());
         AnsiConsole.WriteLine();
     }
