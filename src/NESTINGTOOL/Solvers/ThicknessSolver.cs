@@ -43,7 +43,7 @@ namespace NESTINGTOOL.Solvers
 
             // Works on clones with IsPlaced reset, so the caller's parts are never marked by this
             // run.
-            List<PartItem> list = inputParts.Select(delegate(PartItem p)
+            List<PartItem> parts = inputParts.Select(delegate(PartItem p)
             {
                 PartItem partItem = p.Clone();
                 partItem.IsPlaced = false;
@@ -53,17 +53,17 @@ namespace NESTINGTOOL.Solvers
             // are computed.
             if (!preserveOrder)
             {
-                foreach (PartItem part in list)
+                foreach (PartItem part in parts)
                 {
                     part.DifficultyScore = GetDifficulty(part);
                 }
 
-                list.Sort(new ThicknessComparer());
+                parts.Sort(new ThicknessComparer());
             }
 
-            Algo.SetDynamicGapThreshold(list);
-            List<LayoutLayer> list2 = RunGreedyLayout(list);
-            return CombineLayersToBlocks(list2);
+            Algo.SetDynamicGapThreshold(parts);
+            List<LayoutLayer> layers = RunGreedyLayout(parts);
+            return CombineLayersToBlocks(layers);
         }
 
         /// <summary>
@@ -73,50 +73,49 @@ namespace NESTINGTOOL.Solvers
         /// </summary>
         private double GetDifficulty(PartItem p)
         {
-            double num;
-            double num2 = Math.Min(p.Width, p.Height);
-            if (num2 > 0.0)
+            double aspectRatio;
+            double shortSide = Math.Min(p.Width, p.Height);
+            if (shortSide > 0.0)
             {
-                num = Math.Max(p.Width, p.Height) / num2;
+                aspectRatio = Math.Max(p.Width, p.Height) / shortSide;
             }
             else
             {
-                num = 1.0;
+                aspectRatio = 1.0;
             }
 
-            double num3 = (AppConstants.MATERIAL_WIDTH - 2.0 * AppConstants.MATERIAL_OFFSET) * (AppConstants.MATERIAL_HEIGHT - 2.0 * AppConstants.MATERIAL_OFFSET);
-            double num4 = p.Area / num3;
-            return num * (1.0 + num4) * 100.0;
+            double usableArea = (AppConstants.MATERIAL_WIDTH - 2.0 * AppConstants.MATERIAL_OFFSET) * (AppConstants.MATERIAL_HEIGHT - 2.0 * AppConstants.MATERIAL_OFFSET);
+            double areaShare = p.Area / usableArea;
+            return aspectRatio * (1.0 + areaShare) * 100.0;
         }
 
         private List<LayoutLayer> RunGreedyLayout(List<PartItem> sortedParts)
         {
-            List<LayoutLayer> list = new List<LayoutLayer>();
-            int num = 0;
-            int num2 = 0;
+            List<LayoutLayer> layers = new List<LayoutLayer>();
+            int startIdx = 0;
+            int layerNo = 0;
             // Each pass opens a layer at the first unplaced index. Parts placed later by gap
             // filling are skipped here through IsPlaced.
-            while (num < sortedParts.Count)
+            while (startIdx < sortedParts.Count)
             {
-                if (sortedParts[num].IsPlaced)
+                if (sortedParts[startIdx].IsPlaced)
                 {
-                    num++;
+                    startIdx++;
                     continue;
                 }
 
-                num2++;
-                LayoutLayer layoutLayer = new LayoutLayer
+                layerNo++;
+                LayoutLayer layer = new LayoutLayer
                 {
-                    LayerID = StringTable.GetString967() + num2 + StringTable.GetString968()
+                    LayerID = StringTable.GetString967() + layerNo + StringTable.GetString968()
                 };
-                LayoutLayer layer = layoutLayer;
                 Algo.InitializeLayer(layer);
                 // If nothing fits, the layer number is reused and this start part is passed over,
                 // so an unplaceable part is left out of the result rather than looping forever.
-                if (TryFillPrimaryLayer(sortedParts, ref num, layer) <= 0)
+                if (TryFillPrimaryLayer(sortedParts, ref startIdx, layer) <= 0)
                 {
-                    num2--;
-                    num++;
+                    layerNo--;
+                    startIdx++;
                     continue;
                 }
 
@@ -139,18 +138,18 @@ namespace NESTINGTOOL.Solvers
                     // Gap filling reports results only through the layer's placements, so parts
                     // are marked placed by OriginalIndex. This relies on OriginalIndex being
                     // unique per part.
-                    HashSet<int> hashSet = new HashSet<int>(layer.Placements.Select((Placement pl) => pl.OriginalIndex));
+                    HashSet<int> placedIndexes = new HashSet<int>(layer.Placements.Select((Placement pl) => pl.OriginalIndex));
                     foreach (PartItem item in sortedParts)
                     {
-                        if (hashSet.Contains(item.OriginalIndex))
+                        if (placedIndexes.Contains(item.OriginalIndex))
                         {
                             item.IsPlaced = true;
                         }
                     }
                 }
-                else if (Algo is MaxRectAlgorithm maxRectAlgorithm2)
+                else if (Algo is MaxRectAlgorithm maxRectAlgorithm)
                 {
-                    maxRectAlgorithm2.SqueezeLayout(layer);
+                    maxRectAlgorithm.SqueezeLayout(layer);
                 }
 
                 layer.UsedArea = layer.Placements.Sum((Placement pl) => pl.Width * pl.Height);
@@ -159,10 +158,10 @@ namespace NESTINGTOOL.Solvers
                 layer.UsedVolume = layer.Placements.Sum((Placement pl) => pl.Width * pl.Height * pl.ActualThickness);
                 // A near-zero layer thickness would make the volume divisor tiny, so volume yield
                 // is set to 0 instead.
-                double num3 = AppConstants.MATERIAL_TOTAL_AREA * layer.Thickness;
-                if (num3 > THRESHOLD_YIELD)
+                double layerVolume = AppConstants.MATERIAL_TOTAL_AREA * layer.Thickness;
+                if (layerVolume > THRESHOLD_YIELD)
                 {
-                    layer.VolumeYield = layer.UsedVolume / num3;
+                    layer.VolumeYield = layer.UsedVolume / layerVolume;
                 }
                 else
                 {
@@ -178,10 +177,10 @@ namespace NESTINGTOOL.Solvers
                     }
                 }
 
-                list.Add(layer);
+                layers.Add(layer);
             }
 
-            return list;
+            return layers;
         }
 
         /// <summary>
@@ -191,12 +190,12 @@ namespace NESTINGTOOL.Solvers
         /// </summary>
         private int TryFillPrimaryLayer(List<PartItem> sortedParts, ref int currentIdx, LayoutLayer layer)
         {
-            int num = 0;
-            int num2 = currentIdx;
-            int num3 = 0;
-            double num4 = 0.0;
-            int num5 = -1;
-            for (int i = num2; i < sortedParts.Count; i++)
+            int placedCount = 0;
+            int startIdx = currentIdx;
+            int attempts = 0;
+            double maxThickness = 0.0;
+            int firstPlacedIdx = -1;
+            for (int i = startIdx; i < sortedParts.Count; i++)
             {
                 if (sortedParts[i].IsPlaced)
                 {
@@ -205,34 +204,34 @@ namespace NESTINGTOOL.Solvers
 
                 Placement placement;
                 // The attempt counter is passed as the level argument to TryPlacePart.
-                num3++;
-                if (Algo.TryPlacePart(sortedParts[i], layer, out placement, num3))
+                attempts++;
+                if (Algo.TryPlacePart(sortedParts[i], layer, out placement, attempts))
                 {
                     placement.ActualThickness = sortedParts[i].Thickness;
                     placement.Algorithm = StringTable.GetString970();
-                    placement.PlacementNo = num + 1;
+                    placement.PlacementNo = placedCount + 1;
                     Algo.PlacePart(layer, placement);
                     sortedParts[i].IsPlaced = true;
-                    num++;
-                    if (sortedParts[i].Thickness > num4)
+                    placedCount++;
+                    if (sortedParts[i].Thickness > maxThickness)
                     {
-                        num4 = sortedParts[i].Thickness;
-                        layer.Thickness = num4;
+                        maxThickness = sortedParts[i].Thickness;
+                        layer.Thickness = maxThickness;
                     }
 
-                    if (num == 1)
+                    if (placedCount == 1)
                     {
-                        num5 = i;
+                        firstPlacedIdx = i;
                     }
                 }
             }
 
-            if (num5 != -1)
+            if (firstPlacedIdx != -1)
             {
-                currentIdx = num2 + 1;
+                currentIdx = startIdx + 1;
             }
 
-            return num;
+            return placedCount;
         }
 
         /// <summary>
@@ -241,17 +240,17 @@ namespace NESTINGTOOL.Solvers
         /// </summary>
         private int TryFillGapsNoSqueeze(List<PartItem> sortedParts, LayoutLayer layer)
         {
-            int num = 0;
+            int placedCount = 0;
             double thickness = layer.Thickness;
             if (thickness <= THRESHOLD_YIELD)
             {
                 return 0;
             }
 
-            int num2 = 0;
+            int failuresInRow = 0;
             for (int i = 0; i < sortedParts.Count; i++)
             {
-                if (num2 >= 50)
+                if (failuresInRow >= FailureLimit)
                 {
                     break;
                 }
@@ -263,23 +262,22 @@ namespace NESTINGTOOL.Solvers
                 }
 
                 Placement placement;
-                int levels = 9999;
-                if (Algo.TryPlacePart(partItem, layer, out placement, levels))
+                if (Algo.TryPlacePart(partItem, layer, out placement, GapFillLevel))
                 {
                     placement.ActualThickness = partItem.Thickness;
                     placement.Algorithm = StringTable.GetString971();
                     Algo.PlacePart(layer, placement);
                     partItem.IsPlaced = true;
-                    num++;
-                    num2 = 0;
+                    placedCount++;
+                    failuresInRow = 0;
                 }
                 else
                 {
-                    num2++;
+                    failuresInRow++;
                 }
             }
 
-            return num;
+            return placedCount;
         }
 
         /// <summary>
@@ -306,18 +304,18 @@ namespace NESTINGTOOL.Solvers
                     return -1;
                 }
 
-                double num = Math.Round(x.Thickness, 3);
-                double num2 = Math.Round(y.Thickness, 3);
-                if (num != num2)
+                double xThickness = Math.Round(x.Thickness, 3);
+                double yThickness = Math.Round(y.Thickness, 3);
+                if (xThickness != yThickness)
                 {
-                    return num.CompareTo(num2);
+                    return xThickness.CompareTo(yThickness);
                 }
 
-                double num3 = Math.Round(x.DifficultyScore, 1);
-                double num4 = Math.Round(y.DifficultyScore, 1);
-                if (num3 != num4)
+                double xDifficulty = Math.Round(x.DifficultyScore, 1);
+                double yDifficulty = Math.Round(y.DifficultyScore, 1);
+                if (xDifficulty != yDifficulty)
                 {
-                    return num4.CompareTo(num3);
+                    return yDifficulty.CompareTo(xDifficulty);
                 }
 
                 return y.Area.CompareTo(x.Area);
