@@ -86,7 +86,7 @@ namespace NESTINGTOOL.Analytics
             // Perimeter is the bounding rectangle of each placement, 2*(W+H), not the true part
             // outline.
             detail.TotalPerimeter = layerPlacements.Sum(p => 2 * (p.Width + p.Height));
-            detail.TotalPartVolume = layerPlacements.Sum(p => (double)p.Width * (double)p.Height * (double)p.ActualThickness);
+            detail.TotalPartVolume = layerPlacements.Sum(p => p.Width * p.Height * p.ActualThickness);
 
             var defaultConfig = new MachiningConfig();
             // A zero or negative depth would divide by zero, so it falls back to the default; with
@@ -161,8 +161,8 @@ namespace NESTINGTOOL.Analytics
                     if (vy <= 0.001 && layer.Placements != null && layer.Placements.Count > 0)
                     {
                         double partVol = layer.Placements.Where(p => p != null).Sum(p =>
-                            (double)p.Width * (double)p.Height * (double)p.ActualThickness);
-                        double layerMatVol = (double)mat.MaterialArea * (double)layer.Thickness;
+                            p.Width * p.Height * p.ActualThickness);
+                        double layerMatVol = mat.MaterialArea * layer.Thickness;
                         vy = SafeRatio(partVol, layerMatVol);
                     }
 
@@ -187,7 +187,7 @@ namespace NESTINGTOOL.Analytics
             // whole-material yield whenever the used thickness is no more than the sheet
             // thickness.
             foreach (var b in blocks)
-                globalTotalMaterialVolume += (double)mat.MaterialArea * (double)b.AccumulatedThickness;
+                globalTotalMaterialVolume += mat.MaterialArea * b.AccumulatedThickness;
             result.GlobalVolumeYield = SafeRatio(totalPartVolume, globalTotalMaterialVolume);
 
             // With no parts the per-part figures keep their initial values rather than dividing by
@@ -208,7 +208,7 @@ namespace NESTINGTOOL.Analytics
                 // count as zero.
                 if (!double.IsFinite(remZ) || remZ < mat.Loss) remZ = 0;
                 result.TotalRemnantZ += remZ;
-                result.ReusableRemnantVolume += (double)mat.MaterialArea * remZ;
+                result.ReusableRemnantVolume += mat.MaterialArea * remZ;
 
                 double maxX = 0;
                 if (block.Layers != null)
