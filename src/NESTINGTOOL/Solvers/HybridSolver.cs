@@ -102,7 +102,7 @@ public class HybridSolver : SolverBase
                 cursor = FindNextUnplaced(sortedParts, cursor);
                 if (cursor >= sortedParts.Count) cursor = FindFirstUnplaced(sortedParts, -1);
                 
-                // 【版本七】已放置零件被跳过时不重置计数器
+                // 已放置零件被跳过时不重置计数器
                 continue;
             }
 
@@ -175,8 +175,8 @@ public class HybridSolver : SolverBase
         Algo.InitializeLayer(workLayer);
         
         int placementCounter = 0;
-        int itemsPlacedThisLayer = 0;  // ★ 只递增实际摆放计数
-        int totalConsecutiveFailures = 0;  // ★ 版本七: 遇到未摆放零件时累加，不重置
+        int itemsPlacedThisLayer = 0;  // 只递增实际摆放计数
+        int totalConsecutiveFailures = 0;  // 遇到未摆放零件时累加，不重置
 
         // 主摆放循环 - 限制最大尝试次数防止死循环
         int maxConsecutiveFailures = 20;  // 提前终止阈值
@@ -200,7 +200,7 @@ public class HybridSolver : SolverBase
             {
                 placement.ActualThickness = parts[i].Thickness;
                 placement.Algorithm = Algo is GuillotineAlgorithm ? "Guillotine" : "MaxRects";
-                // ★ 只有实际摆放成功才递增PlacementNo
+                // 只有实际摆放成功才递增PlacementNo
                 itemsPlacedThisLayer++;
                 // PlacementNo only counts successes, so the numbers inside a layer run from 1 with
                 // no gaps.
@@ -208,7 +208,7 @@ public class HybridSolver : SolverBase
                 
                 // 标记为已摆放
                 parts[i].IsPlaced = true;
-                totalConsecutiveFailures = 0;  // ★ 版本七: 成功摆放重置计数器
+                totalConsecutiveFailures = 0;  // 成功摆放重置计数器
                 
                 // 执行摆放
                 Algo.PlacePart(workLayer, placement);
@@ -225,7 +225,7 @@ public class HybridSolver : SolverBase
             }
             else
             {
-                // ★ 版本七: 增加连续失败计数
+                // 增加连续失败计数
                 totalConsecutiveFailures++;
             }
         }
@@ -237,7 +237,7 @@ public class HybridSolver : SolverBase
             // parts placed after it.
             int bestVersion = FindBestVersion(history);
             
-            // ★ 优化: 记录回滚历史
+            // 记录回滚历史
             var bestV = history[bestVersion];
             var finalV = history[history.Count - 1];
             OptimizationRecorder.LogHybridRollback(
@@ -256,7 +256,7 @@ public class HybridSolver : SolverBase
                     volumeYield, isSelected, isSelected ? "选中" : "回滚");
             }
             
-            // ★ 释放所有版本中占用零件的 IsPlaced 标志
+            // 释放所有版本中占用零件的 IsPlaced 标志
             //    由最优版本重新摆放，其余零件留给后续图层
             ReleasePartsAfterVersion(history, parts);
             
@@ -405,7 +405,7 @@ public class HybridSolver : SolverBase
             if (part != null)
             {
                 var newP = p.Clone();
-                // ★ 优化: 记录回滚保留的零件使用的算法
+                // 记录回滚保留的零件使用的算法
                 newP.Algorithm = Algo is GuillotineAlgorithm ? "Guillotine(保留)" : "MaxRects(保留)";
 
                 Algo.PlacePart(result, newP);

@@ -342,12 +342,12 @@ public abstract class SolverBase
         if (layers == null || layers.Count == 0)
             return new List<LayoutBlock>();
 
-        // Step 1: Sort entire layer list by thickness descending
+        // Sort entire layer list by thickness descending
         var sortedLayers = new List<LayoutLayer>(layers);
         // Thickest layers are placed first, so thin layers are left to fill the gaps.
         sortedLayers.Sort((a, b) => b.Thickness.CompareTo(a.Thickness));
 
-        // Step 2: Greedy fill loop
+        // Greedy fill loop
         var resultBlocks = new List<LayoutBlock>();
         var usedIndices = new bool[sortedLayers.Count];
         int usedCount = 0;
