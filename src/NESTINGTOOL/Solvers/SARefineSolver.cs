@@ -20,7 +20,7 @@ namespace NESTINGTOOL.Solvers;
 public class SARefineSolver : SolverBase
 {
     /// <summary>
-    /// This constant is not read in the code shown: the starting temperature comes from
+    /// This constant is not read: the starting temperature comes from
     /// NestingContext, whose default is this value.
     /// </summary>
     private const double INITIAL_TEMP = 100000.0;   // 初始退火温度
@@ -28,7 +28,7 @@ public class SARefineSolver : SolverBase
     private const int ITERATIONS_PER_TEMP = 50;     // 每个温度等级的迭代次数
     private const double COOLING_RATE = 0.50;       // 冷却系数 (每次降温乘 0.5)
     /// <summary>
-    /// This constant is not read in the code shown.
+    /// This constant is not read.
     /// </summary>
     private const double PENALTY_PER_LAYER = 0.30;  // 每层惩罚权重 (30% 的面积利用率)
     /// <summary>
